@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[System.Serializable]
+public class LayerEventSetting
+{
+    // 实际图层ID，从0开始编号
+    public int layerID;
+
+    // 获取实际图层ID
+    public int GetLayerID()
+    {
+        int actualLayerID = layerID;
+        // Any negative ID collapses to -1.
+        if (actualLayerID < 0)
+            return -1;
+        return actualLayerID;
+    }
+}

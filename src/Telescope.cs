@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.Events;
+using Random = UnityEngine.Random;
+
+using MoreMountains.TopDownEngine;
+
+/// <summary>
+/// Flips every lens on its own, so lenses that start in mixed states stay mixed, each one inverted.
+/// </summary>
+public class Telescope : MonoBehaviour {
+    public GameObject[] Lenses;
+    public AudioClip ObservationSound;
+    private AudioSource audioSource;
+
+    void Start()
+    {
+        audioSource = GetComponent<AudioSource>() ?? gameObject.AddComponent<AudioSource>();
+    }
+
+    public void Observe() {
+        foreach(GameObject Object in Lenses) {
+            if(Object.activeSelf) {
+                Object.SetActive(false);
+            } else {
+                Object.SetActive(true);
+            }
+        }
+
+        // The sound is optional and is skipped when no clip is assigned.
+        if(ObservationSound != null)
+        {
+            audioSource.PlayOneShot(ObservationSound);
+        }
+    }
+}
