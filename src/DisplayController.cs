@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class DisplayController : MonoBehaviour
@@ -47,16 +48,17 @@ public class DisplayController : MonoBehaviour
 
     void ShowAndHide(GameObject obj, float delay)
     {
-        // Acts only when obj is already active in the hierarchy.
-        if (obj.activeInHierarchy)
+        // Shows obj when it is not active, and hides that same object after the delay.
+        if (!obj.activeInHierarchy)
         {
             obj.SetActive(true);
-            Invoke("HideObject", delay);
+            StartCoroutine(HideObject(obj, delay));
         }
     }
 
-    void HideObject(GameObject obj)
+    IEnumerator HideObject(GameObject obj, float delay)
     {
+        yield return new WaitForSeconds(delay);
         obj.SetActive(false);
     }
 }

@@ -15,6 +15,7 @@ namespace I2.Loc
             // becomes 0.
             if (CurrentIdx < 0) CurrentIdx = 0;
             else CurrentIdx = (CurrentIdx + 1) % AllLanguages.Count;
+            LocalizationManager.CurrentLanguage = AllLanguages[CurrentIdx];
 
             Invoke("test", 3);
         }

@@ -1,0 +1,45 @@
+// Stand-in for TopDown Engine's MoreMountains.TopDownEngine.CharacterDash2D.
+using UnityEngine;
+
+namespace MoreMountains.TopDownEngine
+{
+    /// <summary>
+    /// A dash: IsDashing from DashStart until DashStop or DashDuration later.
+    /// </summary>
+    public class CharacterDash2D : CharacterAbility
+    {
+        public float DashDuration = 0.2f;
+
+        public bool IsDashing { get; protected set; }
+
+        protected float _dashTimer;
+
+        public virtual void DashStart()
+        {
+            if (!AbilityPermitted)
+            {
+                return;
+            }
+            IsDashing = true;
+            _dashTimer = 0f;
+        }
+
+        public virtual void DashStop()
+        {
+            IsDashing = false;
+        }
+
+        protected virtual void Update()
+        {
+            if (!IsDashing)
+            {
+                return;
+            }
+            _dashTimer += Time.deltaTime;
+            if (_dashTimer >= DashDuration)
+            {
+                DashStop();
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in for Steamworks.NET's Steamworks.SteamUtils and AppId_t.
+namespace Steamworks
+{
+    /// <summary>
+    /// A Steam app id.
+    /// </summary>
+    public struct AppId_t
+    {
+        public uint m_AppId;
+
+        public AppId_t(uint value)
+        {
+            m_AppId = value;
+        }
+
+        public static explicit operator uint(AppId_t that)
+        {
+            return that.m_AppId;
+        }
+    }
+
+    public static class SteamUtils
+    {
+        /// <summary>
+        /// Valve's development app (Spacewar), which a game runs as before it has its own id.
+        /// </summary>
+        internal static AppId_t AppId = new AppId_t(480);
+
+        public static AppId_t GetAppID()
+        {
+            return AppId;
+        }
+    }
+}

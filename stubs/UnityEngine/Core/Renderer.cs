@@ -1,0 +1,14 @@
+// Stand-in for Unity's UnityEngine.Renderer: what draws an object, here its enabled state and sorting (own code).
+namespace UnityEngine
+{
+    public partial class Renderer : Component
+    {
+        public bool enabled { get; set; } = true;
+
+        public int sortingOrder { get; set; }
+
+        public string sortingLayerName { get; set; } = "Default";
+
+        public bool isVisible => enabled && gameObject.activeInHierarchy;
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for Unity's UnityEngine.SendMessageOptions (own code).
+namespace UnityEngine
+{
+    public enum SendMessageOptions
+    {
+        RequireReceiver,
+        DontRequireReceiver
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for Unity's UnityEngine.SpriteRenderer: the sprite an object shows, tinted and flipped (own code).
+namespace UnityEngine
+{
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite { get; set; }
+
+        public Color color { get; set; } = Color.white;
+
+        public bool flipX { get; set; }
+
+        public bool flipY { get; set; }
+    }
+}

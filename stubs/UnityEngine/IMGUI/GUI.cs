@@ -1,0 +1,81 @@
+// Stand-in for Unity's UnityEngine.GUI: immediate-mode controls. What OnGUI draws in a frame is kept for
+// the host to read (GUI.drawn); GUI.Button returns true in the frame the left mouse button goes down inside it.
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine
+{
+    public static class GUI
+    {
+        public struct Drawn
+        {
+            public string control;
+            public Rect rect;
+            public string text;
+            public GUIStyle style;
+        }
+
+        private static readonly List<Drawn> s_Drawn = new List<Drawn>();
+        private static int s_Frame = -1;
+        private static GUISkin s_Skin;
+
+        [ModuleInitializer]
+        internal static void Subscribe()
+        {
+            Host.Resetting += Clear;
+        }
+
+        public static GUISkin skin
+        {
+            get { return s_Skin ?? (s_Skin = new GUISkin()); }
+            set { s_Skin = value; }
+        }
+
+        // The controls drawn in the latest frame that drew any, in drawing order.
+        public static IReadOnlyList<Drawn> drawn => s_Drawn;
+
+        public static void Label(Rect position, string text)
+        {
+            Label(position, text, skin.label);
+        }
+
+        public static void Label(Rect position, string text, GUIStyle style)
+        {
+            Draw("Label", position, text, style);
+        }
+
+        public static bool Button(Rect position, string text)
+        {
+            return Button(position, text, skin.button);
+        }
+
+        public static bool Button(Rect position, string text, GUIStyle style)
+        {
+            Draw("Button", position, text, style);
+            if (!Input.GetMouseButtonDown(0))
+            {
+                return false;
+            }
+            // GUI space has its origin at the top-left of the screen, y growing downwards.
+            Vector3 mouse = Input.mousePosition;
+            return position.Contains(new Vector2(mouse.x, Screen.height - mouse.y));
+        }
+
+        private static void Draw(string control, Rect position, string text, GUIStyle style)
+        {
+            if (s_Frame != Time.frameCount)
+            {
+                s_Frame = Time.frameCount;
+                s_Drawn.Clear();
+            }
+            s_Drawn.Add(new Drawn { control = control, rect = position, text = text, style = new GUIStyle(style) });
+        }
+
+        private static void Clear()
+        {
+            s_Drawn.Clear();
+            s_Frame = -1;
+            s_Skin = null;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for Unity's UnityEngine.ContactPoint2D: where two 2D colliders touch.
+namespace UnityEngine
+{
+    public struct ContactPoint2D
+    {
+        internal ContactPoint2D(Vector2 point, Vector2 normal)
+        {
+            this.point = point;
+            this.normal = normal;
+        }
+
+        public Vector2 point { get; }
+
+        // Points away from the other collider.
+        public Vector2 normal { get; }
+    }
+}
