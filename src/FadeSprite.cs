@@ -17,9 +17,9 @@ public class FadeSprite : MonoBehaviour
 
     void Update()
     {
+        currentAlpha += fadeSpeed * Time.deltaTime;
         foreach (SpriteRenderer spriteToFade in spritesToFade)
         {
-            currentAlpha += fadeSpeed * Time.deltaTime;
             spriteToFade.color = new Color(spriteToFade.color.r, spriteToFade.color.g, spriteToFade.color.b, Mathf.Min(currentAlpha, 1f));
         }
     }
