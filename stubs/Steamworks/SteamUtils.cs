@@ -24,11 +24,11 @@ namespace Steamworks
         /// <summary>
         /// Valve's development app (Spacewar), which a game runs as before it has its own id.
         /// </summary>
-        internal static AppId_t AppId = new AppId_t(480);
+        private static readonly AppId_t s_AppId = new AppId_t(480);
 
         public static AppId_t GetAppID()
         {
-            return AppId;
+            return s_AppId;
         }
     }
 }

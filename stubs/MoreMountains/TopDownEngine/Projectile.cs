@@ -34,7 +34,7 @@ namespace MoreMountains.TopDownEngine
         }
 
         /// <summary>
-        /// Speed is in tenths of a unit per second, as in the engine; the body moves in the physics step.
+        /// Speed is in tenths of a unit per second, as MagneticProjectile2D moves; the body moves in the physics step.
         /// </summary>
         protected virtual void Movement()
         {

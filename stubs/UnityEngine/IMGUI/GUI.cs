@@ -1,7 +1,6 @@
 // Stand-in for Unity's UnityEngine.GUI: immediate-mode controls. What OnGUI draws in a frame is kept for
 // the host to read (GUI.drawn); GUI.Button returns true in the frame the left mouse button goes down inside it.
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -19,8 +18,7 @@ namespace UnityEngine
         private static int s_Frame = -1;
         private static GUISkin s_Skin;
 
-        [ModuleInitializer]
-        internal static void Subscribe()
+        static GUI()
         {
             Host.Resetting += Clear;
         }
@@ -31,8 +29,8 @@ namespace UnityEngine
             set { s_Skin = value; }
         }
 
-        // The controls drawn in the latest frame that drew any, in drawing order.
-        public static IReadOnlyList<Drawn> drawn => s_Drawn;
+        // The controls drawn in the current frame, in drawing order.
+        public static IReadOnlyList<Drawn> drawn => s_Frame == Time.frameCount ? s_Drawn : new List<Drawn>();
 
         public static void Label(Rect position, string text)
         {

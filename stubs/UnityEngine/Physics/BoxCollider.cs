@@ -1,18 +1,11 @@
-// Stand-in for Unity's UnityEngine.BoxCollider: a 3D box of size at center, scaled by its transform (rotation ignored).
+// Stand-in for Unity's UnityEngine.BoxCollider: a 3D box of size around its position, scaled by its transform (rotation ignored).
 using System;
 
 namespace UnityEngine
 {
     public class BoxCollider : Collider
     {
-        private Vector3 m_Center;
         private Vector3 m_Size = Vector3.one;
-
-        public Vector3 center
-        {
-            get { return m_Center; }
-            set { m_Center = value; }
-        }
 
         public Vector3 size
         {
@@ -22,12 +15,10 @@ namespace UnityEngine
 
         internal override void GetBox(out Vector3 min, out Vector3 max)
         {
-            Vector3 scale = transform.lossyScale;
-            Vector3 middle = transform.position + Vector3.Scale(m_Center, scale);
-            Vector3 half = Vector3.Scale(m_Size, scale) / 2f;
+            Vector3 half = Vector3.Scale(m_Size, transform.lossyScale) / 2f;
             half = new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
-            min = middle - half;
-            max = middle + half;
+            min = transform.position - half;
+            max = transform.position + half;
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for Unity's UnityEngine.PlayerPrefs: int, float and string values by key, kept in memory and written to
 // a plain text file (path) by Save(); a new process reads that file back on first use.
-// Host.Reset() starts from empty preferences without reading the file; Restart() acts as a new process would.
+// Host.Reset() starts from empty preferences without reading the file (and the default path); Restart() acts as
+// a new process would.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -13,18 +14,24 @@ namespace UnityEngine
         private static readonly Dictionary<string, object> s_Values = new Dictionary<string, object>();
         private static bool s_Loaded;
 
+        // Subscribed when the stand-in assembly loads, so that even the first Host.Reset() keeps the file unread.
+#pragma warning disable CA2255
         [ModuleInitializer]
+#pragma warning restore CA2255
         internal static void Subscribe()
         {
             Host.Resetting += () =>
             {
                 s_Values.Clear();
                 s_Loaded = true;
+                path = DefaultPath;
             };
         }
 
         // Host: the file Save() writes and a new process reads. One "key<TAB>type<TAB>value" line per key.
-        public static string path { get; set; } = Path.Combine(Directory.GetCurrentDirectory(), "PlayerPrefs.txt");
+        public static string path { get; set; } = DefaultPath;
+
+        private static string DefaultPath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
 
         // Forgets what is in memory; the next use reads the file, as a new process would.
         internal static void Restart()

@@ -5,7 +5,6 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -13,8 +12,7 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, Sprite[]> s_Sheets = new Dictionary<string, Sprite[]>();
 
-        [ModuleInitializer]
-        internal static void Subscribe()
+        static Resources()
         {
             Host.Resetting += () =>
             {

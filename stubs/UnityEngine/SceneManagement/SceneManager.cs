@@ -1,7 +1,6 @@
 // Stand-in for Unity's UnityEngine.SceneManagement.SceneManager. Scenes are not written here: the build's scene
 // list is host configuration (SetBuildScenes), and loading one unloads every object not kept by DontDestroyOnLoad.
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
@@ -10,8 +9,7 @@ namespace UnityEngine.SceneManagement
     {
         private static readonly List<string> s_BuildScenes = new List<string>();
 
-        [ModuleInitializer]
-        internal static void Subscribe()
+        static SceneManager()
         {
             Host.Resetting += () =>
             {

@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityEngine.Screen: the game's window on a display. The display is a device stand-in:
 // the host sets its resolution and the window's state with SetDisplay.
-using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -17,11 +16,6 @@ namespace UnityEngine
         static Screen()
         {
             SetDisplay(DefaultWidth, DefaultHeight);
-        }
-
-        [ModuleInitializer]
-        internal static void Subscribe()
-        {
             Host.Resetting += () => SetDisplay(DefaultWidth, DefaultHeight);
         }
 
