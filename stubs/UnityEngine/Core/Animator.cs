@@ -10,21 +10,12 @@ namespace UnityEngine
         readonly HashSet<string> triggers = new HashSet<string>();
         string state = "";
         string pendingState;
-        float stateTime;
-
-        public float speed { get; set; } = 1f;
 
         public void Play(string stateName) => pendingState = stateName;
 
-        public void Play(string stateName, int layer) => Play(stateName);
-
-        public void Play(string stateName, int layer, float normalizedTime) => Play(stateName);
-
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(state, stateTime);
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(state);
 
         public void SetTrigger(string name) => triggers.Add(name);
-
-        public void ResetTrigger(string name) => triggers.Remove(name);
 
         // Whether the trigger is set and not yet used by the controller (the host's view of it).
         internal bool IsTriggerSet(string name) => triggers.Contains(name);
@@ -41,17 +32,12 @@ namespace UnityEngine
 
         public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && (bool)v;
 
-        internal void Advance(float deltaTime)
+        internal void Advance()
         {
             if (pendingState != null)
             {
                 state = pendingState;
                 pendingState = null;
-                stateTime = 0f;
-            }
-            else
-            {
-                stateTime += deltaTime * speed;
             }
         }
     }

@@ -1,8 +1,7 @@
-// Stand-in for Unity's UnityEngine.AudioClip: a sound asset, here only its name and length (own code).
+// Stand-in for Unity's UnityEngine.AudioClip: a sound asset, here only its name (own code).
 namespace UnityEngine
 {
     public sealed class AudioClip : Object
     {
-        public float length { get; set; }
     }
 }

@@ -25,8 +25,6 @@ namespace UnityEngine
 
         public void Stop() => isPlaying = false;
 
-        public void Pause() => isPlaying = false;
-
         public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
 
         public void PlayOneShot(AudioClip clip, float volumeScale)

@@ -12,7 +12,5 @@ namespace UnityEngine
         public bool orthographic { get; set; } = true;
 
         public float depth { get; set; }
-
-        public Color backgroundColor { get; set; } = Color.black;
     }
 }

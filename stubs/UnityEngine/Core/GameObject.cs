@@ -73,35 +73,7 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.isDestroyed && type.IsInstanceOfType(c));
 
-        public bool TryGetComponent<T>(out T component)
-        {
-            component = GetComponent<T>();
-            return component != null;
-        }
-
         public T[] GetComponents<T>() => components.Where(c => !c.isDestroyed && c is T).Cast<T>().ToArray();
-
-        public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            var found = new List<T>();
-            CollectInChildren(this, includeInactive, found);
-            return found.ToArray();
-        }
-
-        static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> found)
-        {
-            if (!includeInactive && !go.activeInHierarchy)
-            {
-                return;
-            }
-            found.AddRange(go.GetComponents<T>());
-            foreach (Transform child in go.transform)
-            {
-                CollectInChildren(child.gameObject, includeInactive, found);
-            }
-        }
 
         public T GetComponentInParent<T>()
         {

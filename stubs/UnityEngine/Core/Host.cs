@@ -26,10 +26,8 @@ namespace UnityEngine
         public static void Frame(float deltaTime = 0.02f)
         {
             Time.frameCount++;
-            Time.unscaledDeltaTime = deltaTime;
-            Time.frameDelta = deltaTime * Time.timeScale;
+            Time.frameDelta = deltaTime;
             Time.now += Time.frameDelta;
-            Time.unscaledNow += deltaTime;
             RunStarts();
             while (Time.fixedNow + Time.fixedDeltaTime <= Time.now + 1e-6)
             {
@@ -40,7 +38,6 @@ namespace UnityEngine
                     Broadcast("FixedUpdate");
                     Physics2D.Simulate(Time.fixedDeltaTime);
                     Physics.Simulate(Time.fixedDeltaTime);
-                    RunCoroutines(w => w is WaitForFixedUpdate);
                 }
                 finally
                 {
@@ -49,11 +46,11 @@ namespace UnityEngine
             }
             RunStarts();
             Broadcast("Update");
-            RunCoroutines(w => !(w is WaitForEndOfFrame || w is WaitForFixedUpdate));
+            RunCoroutines(w => !(w is WaitForEndOfFrame));
             RunInvokes();
             foreach (Animator animator in Running().OfType<Animator>())
             {
-                animator.Advance(Time.deltaTime);
+                animator.Advance();
             }
             Broadcast("LateUpdate");
             Broadcast("OnRenderObject");
@@ -111,9 +108,9 @@ namespace UnityEngine
 
         internal static IEnumerable<GameObject> ActiveObjects() => objects.Where(o => o.activeInHierarchy).ToArray();
 
-        internal static IEnumerable<Object> FindObjects(Type type, bool includeInactive)
+        internal static IEnumerable<Object> FindObjects(Type type)
         {
-            IEnumerable<GameObject> scene = objects.Where(o => !o.isDestroyed && (includeInactive || o.activeInHierarchy)).ToArray();
+            IEnumerable<GameObject> scene = ActiveObjects();
             if (type.IsAssignableFrom(typeof(GameObject)))
             {
                 return scene;
@@ -450,15 +447,13 @@ namespace UnityEngine
         {
             internal readonly MonoBehaviour owner;
             internal readonly string method;
-            internal double due;
-            internal readonly float repeatRate;
+            internal readonly double due;
 
-            internal Invocation(MonoBehaviour owner, string method, float time, float repeatRate)
+            internal Invocation(MonoBehaviour owner, string method, float time)
             {
                 this.owner = owner;
                 this.method = method;
                 due = Time.now + time;
-                this.repeatRate = repeatRate;
             }
         }
 
@@ -470,14 +465,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                if (i.repeatRate > 0f)
-                {
-                    i.due += i.repeatRate;
-                }
-                else
-                {
-                    invokes.Remove(i);
-                }
+                invokes.Remove(i);
                 MethodInfo method = FindMethod(i.owner.GetType(), i.method, 0);
                 if (method == null)
                 {

@@ -7,16 +7,15 @@ namespace UnityEngine
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         static readonly Dictionary<KeyCode, int> downFrame = new Dictionary<KeyCode, int>();
-        static readonly Dictionary<KeyCode, int> upFrame = new Dictionary<KeyCode, int>();
 
         public static Vector3 mousePosition { get; private set; }
 
-        // Host: presses or releases a key; GetKeyDown and GetKeyUp see it in the next frame only.
+        // Host: presses or releases a key; GetKeyDown sees a press in the next frame only.
         public static void SetKey(KeyCode key, bool down)
         {
             if (down ? held.Add(key) : held.Remove(key))
             {
-                (down ? downFrame : upFrame)[key] = Time.frameCount + 1;
+                downFrame[key] = down ? Time.frameCount + 1 : -1;
             }
         }
 
@@ -29,15 +28,9 @@ namespace UnityEngine
 
         public static bool GetKeyDown(KeyCode key) => downFrame.TryGetValue(key, out int frame) && frame == Time.frameCount;
 
-        public static bool GetKeyUp(KeyCode key) => upFrame.TryGetValue(key, out int frame) && frame == Time.frameCount;
-
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
 
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-
-        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-
-        public static bool anyKey => held.Count > 0;
 
         public static float GetAxisRaw(string axisName)
         {
@@ -53,8 +46,6 @@ namespace UnityEngine
             }
         }
 
-        public static float GetAxis(string axisName) => GetAxisRaw(axisName);
-
         static float Axis(KeyCode plus, KeyCode plusAlt, KeyCode minus, KeyCode minusAlt)
             => (GetKey(plus) || GetKey(plusAlt) ? 1f : 0f) - (GetKey(minus) || GetKey(minusAlt) ? 1f : 0f);
 
@@ -62,7 +53,6 @@ namespace UnityEngine
         {
             held.Clear();
             downFrame.Clear();
-            upFrame.Clear();
             mousePosition = Vector3.zero;
         }
     }

@@ -59,8 +59,6 @@ namespace UnityEngine
             }
         }
 
-        public static void DestroyImmediate(Object obj) => Host.DestroyNow(obj);
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -78,16 +76,8 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Host.Clone(original, parent, true, position, rotation);
 
-        public static Object Instantiate(Object original) => Host.Clone(original, null, false, default, default);
-
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
-        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType<T>(false);
-
-        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object => Host.FindObjects(typeof(T), includeInactive).Cast<T>().ToArray();
-
-        public static Object FindObjectOfType(Type type) => Host.FindObjects(type, false).FirstOrDefault();
-
-        public static Object[] FindObjectsOfType(Type type) => Host.FindObjects(type, false).ToArray();
+        public static T[] FindObjectsOfType<T>() where T : Object => Host.FindObjects(typeof(T)).Cast<T>().ToArray();
     }
 }

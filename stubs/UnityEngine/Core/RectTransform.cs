@@ -7,12 +7,6 @@ namespace UnityEngine
 
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
 
-        public Vector2 anchoredPosition
-        {
-            get => localPosition;
-            set => localPosition = new Vector3(value.x, value.y, localPosition.z);
-        }
-
         public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
     }
 }

@@ -6,9 +6,5 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
 
         public int sortingOrder { get; set; }
-
-        public string sortingLayerName { get; set; } = "Default";
-
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
     }
 }

@@ -5,11 +5,9 @@ namespace UnityEngine
 {
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
-        public static ScriptableObject CreateInstance(Type type)
+        public static T CreateInstance<T>() where T : ScriptableObject
         {
-            var asset = (ScriptableObject)Host.Construct(type);
+            var asset = (T)Host.Construct(typeof(T));
             Host.Call(asset, "Awake");
             Host.Call(asset, "OnEnable");
             return asset;

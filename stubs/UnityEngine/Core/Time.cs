@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         internal static double now;
         internal static double fixedNow;
-        internal static double unscaledNow;
         internal static float frameDelta;
         internal static bool inFixedStep;
 
@@ -16,29 +15,16 @@ namespace UnityEngine
 
         public static float time => (float)(inFixedStep ? fixedNow : now);
 
-        public static double timeAsDouble => inFixedStep ? fixedNow : now;
-
-        public static float fixedTime => (float)fixedNow;
-
-        public static float unscaledDeltaTime { get; internal set; }
-
-        public static float unscaledTime => (float)unscaledNow;
-
-        public static float realtimeSinceStartup => (float)unscaledNow;
-
-        public static float smoothDeltaTime => deltaTime;
-
-        public static float timeScale { get; set; } = 1f;
+        public static float realtimeSinceStartup => (float)now;
 
         public static int frameCount { get; internal set; }
 
         internal static void Reset()
         {
-            now = fixedNow = unscaledNow = 0;
-            frameDelta = unscaledDeltaTime = 0f;
+            now = fixedNow = 0;
+            frameDelta = 0f;
             inFixedStep = false;
             fixedDeltaTime = 0.02f;
-            timeScale = 1f;
             frameCount = 0;
         }
     }

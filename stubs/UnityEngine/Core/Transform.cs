@@ -29,10 +29,6 @@ namespace UnityEngine
 
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
-        public Transform Find(string n) => children.Find(c => c.name == n);
-
-        public int GetSiblingIndex() => parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
-
         public Vector3 position
         {
             get => parentTransform == null ? localPosition : parentTransform.TransformPoint(localPosition);

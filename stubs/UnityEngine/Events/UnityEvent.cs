@@ -1,26 +1,8 @@
-// Stand-ins for Unity's UnityEngine.Events.UnityEvent family: a list of listeners that Invoke calls in order.
-// The listeners a scene would wire in the inspector are added here with AddListener (own code).
+// Stand-in for Unity's UnityEngine.Events.UnityEvent and its generic forms: a list of listeners that Invoke calls in order; the listeners a scene would wire in the inspector are added with AddListener (own code).
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
-
-    public delegate void UnityAction<T0>(T0 arg0);
-
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-
-    [Serializable]
-    public abstract class UnityEventBase
-    {
-        internal readonly List<Delegate> listeners = new List<Delegate>();
-
-        public void RemoveAllListeners() => listeners.Clear();
-
-        public int GetPersistentEventCount() => 0;
-    }
-
     [Serializable]
     public class UnityEvent : UnityEventBase
     {

@@ -1,0 +1,13 @@
+// Stand-in for Unity's UnityEngine.Tooltip attribute (own code).
+using System;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Field)]
+    public class TooltipAttribute : Attribute
+    {
+        public readonly string tooltip;
+
+        public TooltipAttribute(string tooltip) => this.tooltip = tooltip;
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unity's UnityEngine.YieldInstruction (own code).
+
+namespace UnityEngine
+{
+    public class YieldInstruction
+    {
+    }
+}
