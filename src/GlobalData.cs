@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The game's global data. Instance is the live one, set when it wakes; it is kept across scenes,
-/// and a later copy removes itself.
+/// The game's global data. Instance is the live one, set when it wakes.
 /// </summary>
 public class GlobalData : MonoBehaviour
 {
@@ -12,12 +11,6 @@ public class GlobalData : MonoBehaviour
 
     void Awake()
     {
-        if (Instance != null && Instance != this)
-        {
-            Destroy(gameObject);
-            return;
-        }
         Instance = this;
-        DontDestroyOnLoad(gameObject);
     }
 }

@@ -8,11 +8,6 @@ namespace Steamworks
     {
         public uint m_AppId;
 
-        public AppId_t(uint value)
-        {
-            m_AppId = value;
-        }
-
         public static explicit operator uint(AppId_t that)
         {
             return that.m_AppId;
@@ -24,7 +19,7 @@ namespace Steamworks
         /// <summary>
         /// Valve's development app (Spacewar), which a game runs as before it has its own id.
         /// </summary>
-        private static readonly AppId_t s_AppId = new AppId_t(480);
+        private static readonly AppId_t s_AppId = new AppId_t { m_AppId = 480 };
 
         public static AppId_t GetAppID()
         {

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace MoreMountains.TopDownEngine
 {
     /// <summary>
-    /// A dash: IsDashing from DashStart until DashStop or DashDuration later.
+    /// A dash: IsDashing from DashStart until DashDuration later.
     /// </summary>
     public class CharacterDash2D : CharacterAbility
     {
@@ -24,11 +24,6 @@ namespace MoreMountains.TopDownEngine
             _dashTimer = 0f;
         }
 
-        public virtual void DashStop()
-        {
-            IsDashing = false;
-        }
-
         protected virtual void Update()
         {
             if (!IsDashing)
@@ -38,7 +33,7 @@ namespace MoreMountains.TopDownEngine
             _dashTimer += Time.deltaTime;
             if (_dashTimer >= DashDuration)
             {
-                DashStop();
+                IsDashing = false;
             }
         }
     }

@@ -16,7 +16,7 @@ namespace MoreMountains.TopDownEngine
         /// <summary>
         /// The flag is accepted as callers pass it; it changes nothing here.
         /// </summary>
-        public virtual void Kill(bool flag = false)
+        public virtual void Kill(bool flag)
         {
             CurrentHealth = 0f;
             OnDeath?.Invoke();

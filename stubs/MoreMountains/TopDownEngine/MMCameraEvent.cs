@@ -13,15 +13,9 @@ namespace MoreMountains.TopDownEngine
         public MMCameraEventTypes EventType;
         public Character TargetCharacter;
 
-        public MMCameraEvent(MMCameraEventTypes eventType, Character targetCharacter = null)
+        public static void Trigger(MMCameraEventTypes eventType, Character targetCharacter)
         {
-            EventType = eventType;
-            TargetCharacter = targetCharacter;
-        }
-
-        public static void Trigger(MMCameraEventTypes eventType, Character targetCharacter = null)
-        {
-            MMEventManager.TriggerEvent(new MMCameraEvent(eventType, targetCharacter));
+            MMEventManager.TriggerEvent(new MMCameraEvent { EventType = eventType, TargetCharacter = targetCharacter });
         }
     }
 }

@@ -8,7 +8,7 @@ namespace MoreMountains.TopDownEngine
     /// </summary>
     public class Weapon : MonoBehaviour
     {
-        public enum WeaponStates { WeaponIdle, WeaponStart, WeaponUse, WeaponStop }
+        public enum WeaponStates { WeaponIdle, WeaponUse }
 
         public float TimeBetweenUses = 1f;
         public bool UseBurstMode = false;

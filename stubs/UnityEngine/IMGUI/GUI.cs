@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         public struct Drawn
         {
-            public string control;
             public Rect rect;
             public string text;
             public GUIStyle style;
@@ -26,30 +25,19 @@ namespace UnityEngine
         public static GUISkin skin
         {
             get { return s_Skin ?? (s_Skin = new GUISkin()); }
-            set { s_Skin = value; }
         }
 
         // The controls drawn in the current frame, in drawing order.
         public static IReadOnlyList<Drawn> drawn => s_Frame == Time.frameCount ? s_Drawn : new List<Drawn>();
 
-        public static void Label(Rect position, string text)
-        {
-            Label(position, text, skin.label);
-        }
-
         public static void Label(Rect position, string text, GUIStyle style)
         {
-            Draw("Label", position, text, style);
-        }
-
-        public static bool Button(Rect position, string text)
-        {
-            return Button(position, text, skin.button);
+            Draw(position, text, style);
         }
 
         public static bool Button(Rect position, string text, GUIStyle style)
         {
-            Draw("Button", position, text, style);
+            Draw(position, text, style);
             if (!Input.GetMouseButtonDown(0))
             {
                 return false;
@@ -59,14 +47,14 @@ namespace UnityEngine
             return position.Contains(new Vector2(mouse.x, Screen.height - mouse.y));
         }
 
-        private static void Draw(string control, Rect position, string text, GUIStyle style)
+        private static void Draw(Rect position, string text, GUIStyle style)
         {
             if (s_Frame != Time.frameCount)
             {
                 s_Frame = Time.frameCount;
                 s_Drawn.Clear();
             }
-            s_Drawn.Add(new Drawn { control = control, rect = position, text = text, style = new GUIStyle(style) });
+            s_Drawn.Add(new Drawn { rect = position, text = text, style = new GUIStyle(style) });
         }
 
         private static void Clear()

@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public sealed class GUISkin
     {
-        public GUIStyle label { get; set; } = new GUIStyle { name = "label", normal = { textColor = new Color(0.9f, 0.9f, 0.9f, 1f) } };
-
-        public GUIStyle button { get; set; } = new GUIStyle { name = "button", alignment = TextAnchor.MiddleCenter, normal = { textColor = new Color(0.9f, 0.9f, 0.9f, 1f) } };
+        public GUIStyle button { get; } = new GUIStyle { alignment = TextAnchor.MiddleCenter, normal = { textColor = new Color(0.9f, 0.9f, 0.9f, 1f) } };
     }
 }

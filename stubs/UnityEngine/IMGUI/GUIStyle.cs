@@ -9,19 +9,16 @@ namespace UnityEngine
 
         public GUIStyle(GUIStyle other)
         {
-            name = other.name;
             fontSize = other.fontSize;
             alignment = other.alignment;
             normal.textColor = other.normal.textColor;
         }
-
-        public string name { get; set; } = "";
 
         // 0 means the default font size.
         public int fontSize { get; set; }
 
         public TextAnchor alignment { get; set; } = TextAnchor.UpperLeft;
 
-        public GUIStyleState normal { get; set; } = new GUIStyleState();
+        public GUIStyleState normal { get; } = new GUIStyleState();
     }
 }

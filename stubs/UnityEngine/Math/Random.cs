@@ -5,11 +5,6 @@ namespace UnityEngine
     {
         private static System.Random generator = new System.Random();
 
-        public static void InitState(int seed)
-        {
-            generator = new System.Random(seed);
-        }
-
         // Inclusive of both 0 and 1, as in Unity.
         public static float value => generator.Next(0x1000001) / (float)0x1000000;
 
@@ -36,36 +31,6 @@ namespace UnityEngine
                 while (true)
                 {
                     Vector3 v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
-                    if (v.sqrMagnitude <= 1f)
-                    {
-                        return v;
-                    }
-                }
-            }
-        }
-
-        public static Vector3 onUnitSphere
-        {
-            get
-            {
-                while (true)
-                {
-                    Vector3 v = insideUnitSphere;
-                    if (v.sqrMagnitude > 1e-6f)
-                    {
-                        return v.normalized;
-                    }
-                }
-            }
-        }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                while (true)
-                {
-                    Vector2 v = new Vector2(Range(-1f, 1f), Range(-1f, 1f));
                     if (v.sqrMagnitude <= 1f)
                     {
                         return v;

@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityEngine.Rect (own code).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -19,86 +18,22 @@ namespace UnityEngine
             this.height = height;
         }
 
-        public Rect(Vector2 position, Vector2 size)
-            : this(position.x, position.y, size.x, size.y)
-        {
-        }
+        public Vector2 position => new Vector2(x, y);
 
-        public Vector2 position
-        {
-            get => new Vector2(x, y);
-            set
-            {
-                x = value.x;
-                y = value.y;
-            }
-        }
+        public Vector2 center => new Vector2(x + width / 2f, y + height / 2f);
 
-        public Vector2 size
-        {
-            get => new Vector2(width, height);
-            set
-            {
-                width = value.x;
-                height = value.y;
-            }
-        }
+        public float xMin => x;
 
-        public Vector2 center
-        {
-            get => new Vector2(x + width / 2f, y + height / 2f);
-            set
-            {
-                x = value.x - width / 2f;
-                y = value.y - height / 2f;
-            }
-        }
+        public float yMin => y;
 
-        // Setting a min edge keeps the opposite edge in place, as in Unity.
-        public float xMin
-        {
-            get => x;
-            set
-            {
-                float max = xMax;
-                x = value;
-                width = max - x;
-            }
-        }
+        public float xMax => x + width;
 
-        public float yMin
-        {
-            get => y;
-            set
-            {
-                float max = yMax;
-                y = value;
-                height = max - y;
-            }
-        }
-
-        public float xMax
-        {
-            get => x + width;
-            set => width = value - x;
-        }
-
-        public float yMax
-        {
-            get => y + height;
-            set => height = value - y;
-        }
+        public float yMax => y + height;
 
         public bool Contains(Vector2 point) => point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        public bool Contains(Vector3 point) => Contains(new Vector2(point.x, point.y));
-
-        public static bool operator ==(Rect a, Rect b) => a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
-        public static bool operator !=(Rect a, Rect b) => !(a == b);
 
         public bool Equals(Rect other) => x.Equals(other.x) && y.Equals(other.y) && width.Equals(other.width) && height.Equals(other.height);
         public override bool Equals(object other) => other is Rect r && Equals(r);
         public override int GetHashCode() => x.GetHashCode() ^ (width.GetHashCode() << 2) ^ (y.GetHashCode() >> 2) ^ (height.GetHashCode() >> 1);
-
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
     }
 }

@@ -3,13 +3,10 @@ namespace UnityEngine
 {
     public struct ContactPoint2D
     {
-        internal ContactPoint2D(Vector2 point, Vector2 normal)
+        internal ContactPoint2D(Vector2 normal)
         {
-            this.point = point;
             this.normal = normal;
         }
-
-        public Vector2 point { get; }
 
         // Points away from the other collider.
         public Vector2 normal { get; }

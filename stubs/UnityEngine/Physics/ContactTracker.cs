@@ -11,7 +11,6 @@ namespace UnityEngine
             public TCollider A;
             public TCollider B;
             public bool Trigger;
-            public Vector3 Point;
             public Vector3 Normal; // for A, pointing away from B
         }
 

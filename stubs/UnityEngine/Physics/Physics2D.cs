@@ -21,7 +21,7 @@ namespace UnityEngine
             };
         }
 
-        public static void IgnoreCollision(Collider2D collider1, Collider2D collider2, bool ignore = true)
+        public static void IgnoreCollision(Collider2D collider1, Collider2D collider2, bool ignore)
         {
             (int, int) key = ContactTracker<Collider2D>.Key(collider1, collider2);
             if (ignore)
@@ -35,7 +35,7 @@ namespace UnityEngine
             }
         }
 
-        public static RaycastHit2D Linecast(Vector2 start, Vector2 end, int layerMask = DefaultRaycastLayers)
+        public static RaycastHit2D Linecast(Vector2 start, Vector2 end, int layerMask)
         {
             Vector2 d = end - start;
             RaycastHit2D best = default;
@@ -51,16 +51,14 @@ namespace UnityEngine
                     if (tIn <= tOut && tIn < bestT)
                     {
                         bestT = tIn;
-                        Vector2 normal = tIn == 0f ? -d.normalized
-                            : inX > inY ? new Vector2(-Math.Sign(d.x), 0f) : new Vector2(0f, -Math.Sign(d.y));
-                        best = new RaycastHit2D(collider, start + d * tIn, normal, d.magnitude * tIn);
+                        best = new RaycastHit2D(collider);
                     }
                 }
             }
             return best;
         }
 
-        public static Collider2D OverlapPoint(Vector2 point, int layerMask = DefaultRaycastLayers)
+        public static Collider2D OverlapPoint(Vector2 point, int layerMask)
         {
             Collider2D[] found = OverlapCircleAll(point, 0f, layerMask);
             return found.Length > 0 ? found[0] : null;
@@ -97,11 +95,11 @@ namespace UnityEngine
                     Collider2D a = colliders[i];
                     Collider2D b = colliders[j];
                     if (a.gameObject != b.gameObject && !ignored.Contains(ContactTracker<Collider2D>.Key(a, b))
-                        && Touch(a, b, out Vector2 point, out Vector2 normal))
+                        && Touch(a, b, out Vector2 normal))
                     {
                         overlaps.Add(new ContactTracker<Collider2D>.Contact
                         {
-                            A = a, B = b, Trigger = a.isTrigger || b.isTrigger, Point = point, Normal = normal
+                            A = a, B = b, Trigger = a.isTrigger || b.isTrigger, Normal = normal
                         });
                     }
                 }
@@ -124,18 +122,17 @@ namespace UnityEngine
                 self.gameObject.SendMessage("OnTrigger" + phase + "2D", other, SendMessageOptions.DontRequireReceiver);
                 return;
             }
-            ContactPoint2D[] points = phase == "Exit" ? new ContactPoint2D[0] : new[] { new ContactPoint2D(contact.Point, normal) };
-            self.gameObject.SendMessage("OnCollision" + phase + "2D", new Collision2D(other, self, points), SendMessageOptions.DontRequireReceiver);
+            ContactPoint2D[] points = phase == "Exit" ? new ContactPoint2D[0] : new[] { new ContactPoint2D(normal) };
+            self.gameObject.SendMessage("OnCollision" + phase + "2D", new Collision2D(other, points), SendMessageOptions.DontRequireReceiver);
         }
 
         // Boxes that overlap; the normal (for a) points along the axis of least overlap, away from b.
-        private static bool Touch(Collider2D a, Collider2D b, out Vector2 point, out Vector2 normal)
+        private static bool Touch(Collider2D a, Collider2D b, out Vector2 normal)
         {
             a.GetBox(out Vector2 aMin, out Vector2 aMax);
             b.GetBox(out Vector2 bMin, out Vector2 bMax);
             Vector2 low = new Vector2(Math.Max(aMin.x, bMin.x), Math.Max(aMin.y, bMin.y));
             Vector2 high = new Vector2(Math.Min(aMax.x, bMax.x), Math.Min(aMax.y, bMax.y));
-            point = (low + high) / 2f;
             Vector2 away = (aMin + aMax - bMin - bMax) / 2f;
             normal = high.x - low.x < high.y - low.y ? new Vector2(away.x < 0f ? -1f : 1f, 0f) : new Vector2(0f, away.y < 0f ? -1f : 1f);
             return low.x < high.x && low.y < high.y;

@@ -7,7 +7,6 @@ namespace UnityEngine
     {
         private CameraClearFlags m_ClearFlags = CameraClearFlags.Skybox;
         private DepthTextureMode m_DepthTextureMode = DepthTextureMode.None;
-        private RenderTexture m_TargetTexture;
         private int m_CullingMask = -1;
         private readonly List<Renderer> m_Rendered = new List<Renderer>();
 
@@ -24,11 +23,7 @@ namespace UnityEngine
         }
 
         // Null renders to the screen.
-        public RenderTexture targetTexture
-        {
-            get { return m_TargetTexture; }
-            set { m_TargetTexture = value; }
-        }
+        public RenderTexture targetTexture { get; set; }
 
         // One bit per layer; the camera draws the renderers whose layer bit is set.
         public int cullingMask
@@ -36,10 +31,6 @@ namespace UnityEngine
             get { return m_CullingMask; }
             set { m_CullingMask = value; }
         }
-
-        public int pixelWidth => m_TargetTexture != null ? m_TargetTexture.width : Screen.width;
-
-        public int pixelHeight => m_TargetTexture != null ? m_TargetTexture.height : Screen.height;
 
         // What the last Render() drew, for the host to read.
         public IReadOnlyList<Renderer> renderedRenderers => m_Rendered;
@@ -62,10 +53,10 @@ namespace UnityEngine
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
             float halfHeight = orthographic ? orthographicSize : position.z * Mathf.Tan(30f * Mathf.Deg2Rad);
-            float halfWidth = halfHeight * pixelWidth / pixelHeight;
+            float halfWidth = halfHeight * Screen.width / Screen.height;
             Vector3 local = new Vector3(
-                (position.x / pixelWidth * 2f - 1f) * halfWidth,
-                (position.y / pixelHeight * 2f - 1f) * halfHeight,
+                (position.x / Screen.width * 2f - 1f) * halfWidth,
+                (position.y / Screen.height * 2f - 1f) * halfHeight,
                 position.z);
             return transform.position + transform.rotation * local;
         }

@@ -27,23 +27,13 @@ namespace UnityEngine
             }
         }
 
-        public Shader shader { get; set; }
+        public Shader shader { get; }
 
         public Color color { get; set; } = Color.white;
 
         public void SetTexture(string name, Texture value)
         {
             m_Textures[name] = value;
-        }
-
-        public Texture GetTexture(string name)
-        {
-            return m_Textures.TryGetValue(name, out Texture texture) ? texture : null;
-        }
-
-        public bool HasTexture(string name)
-        {
-            return m_Textures.ContainsKey(name);
         }
     }
 }

@@ -3,11 +3,8 @@ namespace UnityEngine
 {
     public sealed class RenderTexture : Texture
     {
-        public RenderTexture(int width, int height, int depth) : base(width, height)
+        private RenderTexture() : base(0, 0)
         {
-            this.depth = depth;
         }
-
-        public int depth { get; }
     }
 }

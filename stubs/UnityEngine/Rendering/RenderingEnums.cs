@@ -3,29 +3,19 @@ namespace UnityEngine
 {
     public enum PrimitiveType
     {
-        Sphere = 0,
-        Capsule = 1,
-        Cylinder = 2,
-        Cube = 3,
-        Plane = 4,
-        Quad = 5
+        Plane = 4
     }
 
     public enum CameraClearFlags
     {
         Skybox = 1,
-        Color = 2,
-        SolidColor = 2,
-        Depth = 3,
-        Nothing = 4
+        SolidColor = 2
     }
 
     [System.Flags]
     public enum DepthTextureMode
     {
         None = 0,
-        Depth = 1,
-        DepthNormals = 2,
-        MotionVectors = 4
+        DepthNormals = 2
     }
 }

@@ -3,28 +3,22 @@ namespace UnityEngine
 {
     public sealed class Sprite : Object
     {
-        private Sprite(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
+        private Sprite(Texture2D texture, Rect rect, float pixelsPerUnit)
         {
             this.texture = texture;
-            this.rect = rect;
-            this.pivot = pivot;
+            textureRect = rect;
             this.pixelsPerUnit = pixelsPerUnit;
             name = "";
         }
 
         public Texture2D texture { get; }
 
-        public Rect rect { get; }
-
-        // The sprite's region in its texture, in pixels (sprites are not packed here, so it is rect).
-        public Rect textureRect => rect;
-
-        // Pivot in pixels from the rect's bottom-left corner.
-        public Vector2 pivot { get; }
+        // The sprite's region in its texture, in pixels.
+        public Rect textureRect { get; }
 
         public float pixelsPerUnit { get; }
 
-        // pivot is normalised (0..1) within rect, as in Unity.
+        // pivot (normalised within rect, as in Unity) is not kept: nothing here reads it.
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
         {
             if (texture == null)
@@ -35,8 +29,7 @@ namespace UnityEngine
             {
                 throw new System.ArgumentException("Could not create sprite: the rect lies outside the texture.");
             }
-            Vector2 pixelPivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height);
-            return new Sprite(texture, rect, pixelPivot, pixelsPerUnit);
+            return new Sprite(texture, rect, pixelsPerUnit);
         }
     }
 }

@@ -14,17 +14,11 @@ namespace UnityEngine
 
         static Resources()
         {
-            Host.Resetting += () =>
-            {
-                s_Sheets.Clear();
-                root = DefaultRoot;
-            };
+            Host.Resetting += () => s_Sheets.Clear();
         }
 
+        // The Resources folder: the build output's copy of src/Resources.
         private static string DefaultRoot => Path.Combine(System.AppContext.BaseDirectory, "Resources");
-
-        // Host: the Resources folder (the build output's copy of src/Resources by default).
-        public static string root { get; set; } = DefaultRoot;
 
         // Every asset of type T at path: the sprites of the sheet there; none when nothing is there.
         public static T[] LoadAll<T>(string path) where T : Object
@@ -33,7 +27,7 @@ namespace UnityEngine
             {
                 return new T[0];
             }
-            string file = Path.Combine(root, path) + ".sheet";
+            string file = Path.Combine(DefaultRoot, path) + ".sheet";
             if (!s_Sheets.TryGetValue(file, out Sprite[] sprites))
             {
                 sprites = File.Exists(file) ? ReadSheet(file) : new Sprite[0];

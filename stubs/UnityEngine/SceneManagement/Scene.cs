@@ -3,23 +3,16 @@ namespace UnityEngine.SceneManagement
 {
     public struct Scene
     {
-        internal Scene(int buildIndex, string path)
+        internal Scene(int buildIndex)
         {
             this.buildIndex = buildIndex;
-            this.path = path;
         }
 
         public int buildIndex { get; }
-
-        public string path { get; }
-
-        // The file name without folder and extension.
-        public string name => System.IO.Path.GetFileNameWithoutExtension(path ?? "");
     }
 
     public enum LoadSceneMode
     {
-        Single = 0,
-        Additive = 1
+        Single = 0
     }
 }

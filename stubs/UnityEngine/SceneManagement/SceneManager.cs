@@ -35,7 +35,7 @@ namespace UnityEngine.SceneManagement
                 return;
             }
             Host.UnloadScene();
-            sceneLoaded?.Invoke(new Scene(sceneBuildIndex, s_BuildScenes[sceneBuildIndex]), LoadSceneMode.Single);
+            sceneLoaded?.Invoke(new Scene(sceneBuildIndex), LoadSceneMode.Single);
         }
 
         internal static string GetScenePath(int buildIndex)

@@ -24,12 +24,7 @@ namespace UnityEngine
 
         public static int height => s_Height;
 
-        // Setting it keeps the size, as in Unity.
-        public static bool fullScreen
-        {
-            get { return s_FullScreen; }
-            set { s_FullScreen = value; }
-        }
+        public static bool fullScreen => s_FullScreen;
 
         // The display's own resolution.
         public static Resolution currentResolution => s_Display;
@@ -41,13 +36,13 @@ namespace UnityEngine
             s_FullScreen = fullscreen;
         }
 
-        // Host: a display of displayWidth x displayHeight; the window fills it in full screen, unless a size is given.
-        public static void SetDisplay(int displayWidth, int displayHeight, int windowWidth = 0, int windowHeight = 0, bool fullScreen = true)
+        // Host: a display of displayWidth x displayHeight; the window fills it in full screen.
+        public static void SetDisplay(int displayWidth, int displayHeight)
         {
             s_Display = new Resolution { width = displayWidth, height = displayHeight };
-            s_Width = windowWidth > 0 ? windowWidth : displayWidth;
-            s_Height = windowHeight > 0 ? windowHeight : displayHeight;
-            s_FullScreen = fullScreen;
+            s_Width = displayWidth;
+            s_Height = displayHeight;
+            s_FullScreen = true;
         }
     }
 }
