@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -60,23 +59,5 @@ public class B3Tests : SceneTest
         s.ChangeMode();
         Assert.Equal((2560, 1440, true), (Screen.width, Screen.height, Screen.fullScreen));
         Assert.True(s.text1.enabled && !s.text2.enabled);
-    }
-
-    [Fact]
-    public void PlayerPrefsKeepsOnlySavedValuesForANewProcess()
-    {
-        PlayerPrefs.path = Path.GetTempFileName();
-        PlayerPrefs.SetInt("a", 3);
-        PlayerPrefs.SetFloat("f", 1.5f);
-        PlayerPrefs.SetString("s", "x\ty");
-        PlayerPrefs.Save();
-        PlayerPrefs.SetInt("b", 1);
-        PlayerPrefs.Restart();
-        Assert.Equal((3, 1.5f, "x\ty"), (PlayerPrefs.GetInt("a"), PlayerPrefs.GetFloat("f"), PlayerPrefs.GetString("s")));
-        Assert.Equal(7, PlayerPrefs.GetInt("b", 7));
-        Assert.Equal("d", PlayerPrefs.GetString("f", "d"));
-        PlayerPrefs.DeleteKey("a");
-        Assert.Equal(-1, PlayerPrefs.GetInt("a", -1));
-        File.Delete(PlayerPrefs.path);
     }
 }

@@ -21,6 +21,7 @@ public class D3Tests : SceneTest
         Frame();
         m.Calculate();
         m.Calculate();
+        PlayerPrefs.Restart();
         var again = Add<MoralitySystem>();
         Frame();
         Assert.Equal(24, again.currentTotalCount);

@@ -1,7 +1,6 @@
 // Stand-in for Unity's UnityEngine.PlayerPrefs: int, float and string values by key, kept in memory and written to
-// a plain text file (path) by Save(); a new process reads that file back on first use.
-// Host.Reset() starts from empty preferences without reading the file (and the default path); Restart() acts as
-// a new process would.
+// a plain text file by Save(); a new process reads that file back on first use.
+// Host.Reset() starts from empty preferences without reading the file; Restart() acts as a new process would.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -24,14 +23,11 @@ namespace UnityEngine
             {
                 s_Values.Clear();
                 s_Loaded = true;
-                path = DefaultPath;
             };
         }
 
-        // Host: the file Save() writes and a new process reads. One "key<TAB>type<TAB>value" line per key.
-        public static string path { get; set; } = DefaultPath;
-
-        private static string DefaultPath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
+        // The file Save() writes and a new process reads, in the build output. One "key<TAB>type<TAB>value" line per key.
+        private static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
 
         // Forgets what is in memory; the next use reads the file, as a new process would.
         internal static void Restart()
@@ -63,7 +59,7 @@ namespace UnityEngine
                 string text = System.Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
                 lines.Add(Escape(pair.Key) + "\t" + type + "\t" + Escape(text));
             }
-            File.WriteAllLines(path, lines);
+            File.WriteAllLines(FilePath, lines);
         }
 
         private static Dictionary<string, object> Values
@@ -87,11 +83,11 @@ namespace UnityEngine
 
         private static void Load()
         {
-            if (!File.Exists(path))
+            if (!File.Exists(FilePath))
             {
                 return;
             }
-            foreach (string line in File.ReadAllLines(path))
+            foreach (string line in File.ReadAllLines(FilePath))
             {
                 string[] parts = line.Split('\t');
                 if (parts.Length != 3)
