@@ -10,7 +10,5 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
 
         public bool orthographic { get; set; } = true;
-
-        public float depth { get; set; }
     }
 }

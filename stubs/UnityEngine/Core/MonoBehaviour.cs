@@ -9,8 +9,6 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine routine) => Host.StopCoroutines(c => c == routine);
 
-        public void StopCoroutine(IEnumerator routine) => Host.StopCoroutines(c => c.owner == this && c.routine == routine);
-
         public void StopAllCoroutines() => Host.StopCoroutines(c => c.owner == this);
 
         public void Invoke(string methodName, float time) => Host.invokes.Add(new Host.Invocation(this, methodName, time));

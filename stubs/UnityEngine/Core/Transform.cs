@@ -47,12 +47,6 @@ namespace UnityEngine
             set => rotation = Quaternion.Euler(value);
         }
 
-        public Vector3 localEulerAngles
-        {
-            get => localRotation.eulerAngles;
-            set => localRotation = Quaternion.Euler(value);
-        }
-
         public Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
 
         public Vector3 right
@@ -60,14 +54,6 @@ namespace UnityEngine
             get => rotation * Vector3.right;
             set => rotation = Quaternion.FromToRotation(Vector3.right, value);
         }
-
-        public Vector3 up
-        {
-            get => rotation * Vector3.up;
-            set => rotation = Quaternion.FromToRotation(Vector3.up, value);
-        }
-
-        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 point)
         {
@@ -83,8 +69,6 @@ namespace UnityEngine
         }
 
         static float Divide(float a, float b) => b == 0f ? 0f : a / b;
-
-        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 
         public void SetParent(Transform newParent) => SetParent(newParent, true);
 
@@ -110,34 +94,12 @@ namespace UnityEngine
             }
         }
 
-        public void Translate(Vector3 translation) => Translate(translation, Space.Self);
+        // Translate and Rotate work in local space, as Unity's do by default.
+        public void Translate(Vector3 translation) => position += rotation * translation;
 
-        public void Translate(Vector3 translation, Space relativeTo) => position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
+        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
-
-        public void Translate(float x, float y, float z, Space relativeTo) => Translate(new Vector3(x, y, z), relativeTo);
-
-        public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self)
-            {
-                localRotation = localRotation * q;
-            }
-            else
-            {
-                rotation = q * rotation;
-            }
-        }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
-
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) => Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self) => Rotate(Quaternion.AngleAxis(angle, axis).eulerAngles, relativeTo);
+        public void Rotate(float xAngle, float yAngle, float zAngle) => localRotation = localRotation * Quaternion.Euler(new Vector3(xAngle, yAngle, zAngle));
 
         // Moves the hierarchy links of this transform onto its replacement (a RectTransform added to the object).
         internal void MoveTo(Transform replacement)
