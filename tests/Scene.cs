@@ -33,6 +33,4 @@ public abstract class SceneTest
     protected static void Set(object o, string field, object value) => Field(o.GetType(), field).SetValue(o, value);
 
     protected static object Get(object o, string field) => Field(o.GetType(), field).GetValue(o);
-
-    protected static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, All).Invoke(o, args);
 }
