@@ -6,7 +6,7 @@ public class CheckPlacer : MonoBehaviour
     public GameObject objectToPlace; // 要显示的物体
 
     private float lastTriggerTime; // 上次触发的时间戳
-    private float defaultDuration = 2.0f;
+    private const float defaultDuration = 2.0f;
 
     void Start()
     {

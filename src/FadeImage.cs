@@ -17,9 +17,9 @@ public class FadeImage : MonoBehaviour
 
     void Update()
     {
+        currentAlpha -= fadeSpeed * Time.deltaTime;
         foreach (Image imageToFade in imagesToFade)
         {
-            currentAlpha -= fadeSpeed * Time.deltaTime;
             imageToFade.color = new Color(imageToFade.color.r, imageToFade.color.g, imageToFade.color.b, currentAlpha);
             if (currentAlpha <= 0f)
             {

@@ -38,8 +38,6 @@ public class FunnyMonk : MonoBehaviour
         previousTarget = point1;
 
         warningIndicator.SetActive(false); // 隐藏感叹号预制件
-
-        checkTargetCoroutine = StartCoroutine(CheckTargetAndTriggerEvents());
     }
 
     private void Update()

@@ -124,13 +124,13 @@ public class GhostBoss2 : MonoBehaviour
         {
             pauseCount++;
             lastPauseCountTime = Time.time;
-        }
 
-        // Uses equality, so event1 fires only on the pause that brings the count to exactly 4. It
-        // can fire again only after the count is reset.
-        if (pauseCount == 4)
-        {
-            event1.Invoke();
+            // Uses equality, so event1 fires only on the pause that brings the count to exactly 4. It
+            // can fire again only after the count is reset.
+            if (pauseCount == 4)
+            {
+                event1.Invoke();
+            }
         }
     }
 

@@ -107,11 +107,10 @@ public class MoralitySaver : Saver
         defaultData.morality = 0f;
         defaultData.currentTotalCount = 0;
         defaultData.currentKillCount = 0;
+        defaultData.playerName = "";
 
         // 将默认数据序列化并保存到 PlayerPrefs
         PlayerPrefs.SetString(KEY, SaveSystem.Serialize(defaultData));
         PlayerPrefs.Save();
-        // The name is set after serializing, so the reset record keeps playerName null.
-        defaultData.playerName = "";
     }
 }

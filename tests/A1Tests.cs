@@ -140,18 +140,20 @@ public class A1Tests : SceneTest
     }
 
     [Fact]
-    public void CheckPlacerShowsForDurationOncePer5s()
+    public void CheckPlacerShowsForDefaultDurationOncePer5s()
     {
         var c = Add<CheckPlacer>();
         var o = c.objectToPlace = Off();
         Frame();
-        c.TriggerShow(1);
+        c.TriggerShow();
         Assert.True(o.activeSelf);
-        Run(1.1f);
+        Run(1.9f);
+        Assert.True(o.activeSelf);
+        Run(0.2f);
         Assert.False(o.activeSelf);
         c.TriggerShow(1);
         Assert.False(o.activeSelf);
-        Run(4);
+        Run(3);
         c.TriggerShow(1);
         Assert.True(o.activeSelf);
     }

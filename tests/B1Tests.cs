@@ -109,9 +109,9 @@ public class B1Tests : SceneTest
     {
         var f = Add<FadeImage>();
         f.fadeTime = 1f;
-        f.imagesToFade = new[] { Add<Image>() };
+        f.imagesToFade = new[] { Add<Image>(), Add<Image>() };
         Run(0.5f);
-        Assert.InRange(f.imagesToFade[0].color.a, 0.45f, 0.55f);
+        Assert.All(f.imagesToFade, i => Assert.InRange(i.color.a, 0.45f, 0.55f));
         Run(0.6f);
         Assert.True(f == null);
     }

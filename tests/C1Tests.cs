@@ -38,6 +38,7 @@ public class C1Tests : SceneTest
     public void DontTouchIgnoresTaggedColliders()
     {
         var me = Box("me", 0, 0);
+        me.gameObject.AddComponent<Rigidbody2D>();
         var hits = me.gameObject.AddComponent<Hits>();
         var d = me.gameObject.AddComponent<DontTouch>();
         Set(d, "tagNameToIgnore", "Ghost");
@@ -99,10 +100,11 @@ public class C1Tests : SceneTest
     {
         var g = Box("grave", 0, 0, true).gameObject.AddComponent<KillGrave>();
         g.prefabToDisable = Go("ghost");
-        Box("rock", 0, 0);
+        Box("rock", 0, 0).gameObject.tag = "PrefabTag";
+        Box("dust", 0, 0).gameObject.AddComponent<Rigidbody2D>();
         Frame();
         Assert.True(g.prefabToDisable.activeSelf);
-        Box("p", 0, 0).gameObject.tag = "PrefabTag";
+        Box("p", 0, 0).gameObject.AddComponent<Rigidbody2D>().tag = "PrefabTag";
         Frame();
         Assert.False(g.prefabToDisable.activeSelf);
     }
@@ -123,6 +125,7 @@ public class C1Tests : SceneTest
     {
         var t = Box("zone", 0, 0, true).gameObject.AddComponent<TeleportScript>();
         var e = Box("e", 0, 0).gameObject;
+        e.AddComponent<Rigidbody2D>();
         t.targets.Add(e);
         t.teleportPosition = Go("dest");
         t.teleportPosition.transform.position = new Vector3(9, 0, 0);
@@ -144,7 +147,8 @@ public class C1Tests : SceneTest
         p.gameObject.tag = "Player";
         var o = Box("o", 0, 0).gameObject.AddComponent<Rigidbody2D>();
         Run(0.1f);
-        Assert.True(p.velocity.y > 0 && p.transform.position.y > 0);
+        Assert.Equal(0.16f, p.velocity.y, 3);
+        Assert.True(p.transform.position.y > 0);
         Assert.Equal(Vector2.zero, o.velocity);
     }
 
@@ -154,6 +158,7 @@ public class C1Tests : SceneTest
         var s = Box("s", 0, 0, true).gameObject.AddComponent<WineSprayer>();
         s.detectionRange = s.GetComponent<BoxCollider2D>();
         s.wine = Box("wine", 50, 0, false, 8).gameObject;
+        s.wine.AddComponent<Rigidbody2D>();
         s.spawnPosition = s.transform;
         s.wineLayer = 1 << 8;
         s.delay = 0.2f;

@@ -119,12 +119,15 @@ public class C2Tests : SceneTest
         go.SetActive(true);
         Run(1f);
         wall.enabled = false;
-        Run(0.6f);
-        Assert.True(log == "1" && m.warningIndicator.activeSelf);
+        m.PauseRunning();
+        Run(1.9f);
+        Assert.Equal("3", log);
+        Run(0.7f);
+        Assert.True(log == "31" && m.warningIndicator.activeSelf);
         Run(0.5f);
-        Assert.True(log == "12" && !m.warningIndicator.activeSelf);
+        Assert.True(log == "312" && !m.warningIndicator.activeSelf);
         Run(0.5f);
-        Assert.Equal("123", log);
+        Assert.Equal("3123", log);
     }
 
     [Fact]
@@ -188,6 +191,9 @@ public class C2Tests : SceneTest
             g.PauseMovement();
             Run(2.1f);
         }
+        g.DisallowCounting();
+        g.PauseMovement();
+        Run(2.1f);
         Assert.Equal(1, n);
     }
 }

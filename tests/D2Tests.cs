@@ -41,7 +41,7 @@ public class D2Tests : SceneTest
         Run(0.1f);
         Assert.Equal(0f, body.velocity.x);
         Run(1f);
-        Assert.True(body.velocity.x > 0);
+        Assert.Equal(0.08f, body.velocity.x, 3);
     }
 
     [Fact]
@@ -51,6 +51,7 @@ public class D2Tests : SceneTest
         k.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
         var h = Add<Health>("t");
         h.gameObject.AddComponent<BoxCollider2D>();
+        h.gameObject.AddComponent<Rigidbody2D>();
         k.targets.Add(h.gameObject);
         k.contactTime = 0.1f; k.delayTime = 0.5f;
         float seen = -1;
@@ -70,10 +71,10 @@ public class D2Tests : SceneTest
         int n = 0;
         t.Events = new[] { new UnityEvent(), new UnityEvent() };
         foreach (var e in t.Events) e.AddListener(() => n++);
-        Add<BoxCollider2D>("plain");
+        Add<BoxCollider2D>("plain").gameObject.AddComponent<Rigidbody2D>();
         Frame();
         Assert.Equal(0, n);
-        Add<BoxCollider2D>("hit").gameObject.AddComponent<DamageOnTouch>();
+        Add<BoxCollider2D>("hit").gameObject.AddComponent<DamageOnTouch>().gameObject.AddComponent<Rigidbody2D>();
         Frame();
         Assert.Equal(2, n);
     }

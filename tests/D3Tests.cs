@@ -79,7 +79,7 @@ public class D3Tests : SceneTest
         s.ResetData();
         s.LoadData();
         Assert.Equal(0f, m.morality);
-        Assert.Null(g.playerName);
+        Assert.Equal("", g.playerName);
     }
 
     [Fact]

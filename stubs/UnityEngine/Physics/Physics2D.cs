@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.Physics2D: 2D queries, ignored pairs, and the fixed step that moves
-// bodies and sends trigger and collision messages.
+// bodies and sends trigger and collision messages for pairs with a body.
 using System;
 using System.Collections.Generic;
 
@@ -94,7 +94,7 @@ namespace UnityEngine
                 {
                     Collider2D a = colliders[i];
                     Collider2D b = colliders[j];
-                    if (a.gameObject != b.gameObject && !ignored.Contains(ContactTracker<Collider2D>.Key(a, b))
+                    if (a.gameObject != b.gameObject && (Body(a) || Body(b)) && !ignored.Contains(ContactTracker<Collider2D>.Key(a, b))
                         && Touch(a, b, out Vector2 normal))
                     {
                         overlaps.Add(new ContactTracker<Collider2D>.Contact
@@ -124,6 +124,12 @@ namespace UnityEngine
             }
             ContactPoint2D[] points = phase == "Exit" ? new ContactPoint2D[0] : new[] { new ContactPoint2D(normal) };
             self.gameObject.SendMessage("OnCollision" + phase + "2D", new Collision2D(other, points), SendMessageOptions.DontRequireReceiver);
+        }
+
+        // Unity sends messages only for pairs where a collider belongs to a Rigidbody2D (on its object or a parent).
+        private static bool Body(Collider2D collider)
+        {
+            return collider.GetComponentInParent<Rigidbody2D>() != null;
         }
 
         // Boxes that overlap; the normal (for a) points along the axis of least overlap, away from b.

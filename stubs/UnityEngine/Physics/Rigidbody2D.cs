@@ -33,9 +33,10 @@ namespace UnityEngine
             m_HasMove = true;
         }
 
+        // Unity's default mode, ForceMode2D.Force: the force acts over one fixed step.
         public void AddForce(Vector2 force)
         {
-            m_Velocity += force / m_Mass;
+            m_Velocity += force * Time.fixedDeltaTime / m_Mass;
         }
 
         internal void Step(float step)
