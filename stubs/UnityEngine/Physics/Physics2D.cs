@@ -87,6 +87,7 @@ namespace UnityEngine
                 body.Step(step);
             }
             List<Collider2D> colliders = Colliders(~0);
+            List<bool> bodied = colliders.ConvertAll(Body);
             var overlaps = new List<ContactTracker<Collider2D>.Contact>();
             for (int i = 0; i < colliders.Count; i++)
             {
@@ -94,7 +95,7 @@ namespace UnityEngine
                 {
                     Collider2D a = colliders[i];
                     Collider2D b = colliders[j];
-                    if (a.gameObject != b.gameObject && (Body(a) || Body(b)) && !ignored.Contains(ContactTracker<Collider2D>.Key(a, b))
+                    if (a.gameObject != b.gameObject && (bodied[i] || bodied[j]) && !ignored.Contains(ContactTracker<Collider2D>.Key(a, b))
                         && Touch(a, b, out Vector2 normal))
                     {
                         overlaps.Add(new ContactTracker<Collider2D>.Contact
