@@ -28,6 +28,7 @@ namespace UnityEngine
                     colliders.Add(collider);
                 }
             }
+            List<bool> bodied = colliders.ConvertAll(collider => collider.GetComponentInParent<Rigidbody>() != null);
             var overlaps = new List<ContactTracker<Collider>.Contact>();
             for (int i = 0; i < colliders.Count; i++)
             {
@@ -36,7 +37,7 @@ namespace UnityEngine
                     Collider a = colliders[i];
                     Collider b = colliders[j];
                     if (a.gameObject != b.gameObject && (a.isTrigger || b.isTrigger)
-                        && (a.GetComponentInParent<Rigidbody>() != null || b.GetComponentInParent<Rigidbody>() != null)
+                        && (bodied[i] || bodied[j])
                         && Overlap(a, b))
                     {
                         overlaps.Add(new ContactTracker<Collider>.Contact { A = a, B = b, Trigger = true });
