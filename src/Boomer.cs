@@ -81,9 +81,12 @@ public class Boomer : MonoBehaviour
         // 在检测到玩家的时候触发事件
         if (!isBlocked && distanceToTarget <= detectionDistance)
         {
-            foreach (UnityEvent ev in event1)
+            if (!isChasing)
             {
-                ev.Invoke();
+                foreach (UnityEvent ev in event1)
+                {
+                    ev.Invoke();
+                }
             }
             isChasing = true;
             if (!audioSource.isPlaying)

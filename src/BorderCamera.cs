@@ -16,6 +16,7 @@ public class BorderCamera : MonoBehaviour
         borderCamera.transform.rotation = Quaternion.identity;
         borderCamera.clearFlags = CameraClearFlags.SolidColor;
         borderCamera.depthTextureMode = DepthTextureMode.DepthNormals;
+        borderCamera.targetTexture = new RenderTexture(Screen.width, Screen.height, 24);
 
         // 创建材质球
         borderMaterial = new Material(Shader.Find("Unlit/Texture"));

@@ -63,19 +63,19 @@ public class Bucket : MonoBehaviour
     }
 
     /// <summary>
-    /// Named Reset, so Unity's editor also calls it when the component is reset, and Start has not
-    /// set the fields then.
+    /// Named Reset, so Unity's editor also calls it when the component is reset; before Start has
+    /// set the fields there is nothing to reset.
     /// </summary>
     public void Reset()
     {
+        if (audioSource == null)
+            return;
         if (isRolling)
         {
             if (rollingCoroutine != null)
                 StopCoroutine(rollingCoroutine);
             isRolling = false;
         }
-        // originalPosition is captured in Start, so calling this before Start moves the bucket to
-        // the zero vector.
         transform.position = originalPosition;  // 回到初始位置
         audioSource.Stop();  // 停止滚动音频
         collisionDamage.SetActive(false);  // 禁用碰撞体

@@ -22,9 +22,10 @@ public class GamepadButtonEvent : MonoBehaviour
         if (gameObject.activeInHierarchy)
         {
             // A press fires once. With allowButtonHold, held frames fire at most once per
-            // holdRepeatRate seconds, timed from the last repeat rather than from the press.
+            // holdRepeatRate seconds, timed from the press or the last repeat.
             if (Input.GetKeyDown(buttonToMonitor))
             {
+                nextTimeToFire = Time.time + holdRepeatRate;
                 TriggerEvent();
             }
             else if (allowButtonHold && Input.GetKey(buttonToMonitor) && Time.time >= nextTimeToFire)

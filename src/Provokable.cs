@@ -61,6 +61,7 @@ public class Provokable : MonoBehaviour
             timeSinceProvoked += Time.deltaTime;
 
             if (timeSinceProvoked >= provokeDuration){
+                舞者.transform.rotation = Quaternion.Euler(0f, 0f, 0f); // 恢复到原来的角度
                 ReturnToNormal();
                 return;
             }

@@ -158,8 +158,9 @@ public class RunAway : MonoBehaviour
         // Resetting lastMoveTime keeps the paused span out of the first step's distance.
         lastMoveTime = Time.time; // 更新上次移动的时间
         // Resumes toward the saved point only while still scared, so a Stop during the pause ends
-        // the run.
-        if (moveCoroutine == null && Scared)
+        // the run, and only once the run has started: a pending TriggerEvent2AndMoveObject starts
+        // it itself.
+        if (moveCoroutine == null && triggerEventCoroutine == null && Scared)
         {
             moveCoroutine = StartCoroutine(MoveObject(pausedPointIndex, Speed));
         }
@@ -211,6 +212,7 @@ public class RunAway : MonoBehaviour
         yield return new WaitUntil(() => !isPaused);
 
         // 开始移动物体
+        triggerEventCoroutine = null;
         moveCoroutine = StartCoroutine(MoveObject(0, Speed));
     }
 

@@ -28,10 +28,10 @@ public class SecondaryWeaponCooldownProgressBar : MonoBehaviour, MMEventListener
 
     public void OnMMEvent(MMStateChangeEvent<Weapon.WeaponStates> weaponStateChangeEvent)
     {
-        Weapon currentWeapon = _player.CurrentWeapon;
-        // Only WeaponUse of the current secondary weapon starts the bar. _player must already be
-        // set by a camera event.
-        if (weaponStateChangeEvent.Target != currentWeapon.gameObject || weaponStateChangeEvent.NewState != Weapon.WeaponStates.WeaponUse)
+        Weapon currentWeapon = (_player != null) ? _player.CurrentWeapon : null;
+        // Only WeaponUse of the current secondary weapon starts the bar; before a camera event has
+        // set _player, or without a secondary weapon, nothing does.
+        if (currentWeapon == null || weaponStateChangeEvent.Target != currentWeapon.gameObject || weaponStateChangeEvent.NewState != Weapon.WeaponStates.WeaponUse)
         {
             return;
         }

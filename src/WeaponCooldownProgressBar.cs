@@ -28,9 +28,9 @@ public class WeaponCooldownProgressBar : MonoBehaviour, MMEventListener<MMStateC
 
 	public void OnMMEvent(MMStateChangeEvent<Weapon.WeaponStates> weaponStateChangeEvent)
 	{
-		Weapon weapon = _player.CurrentWeapon;
-		// Equivalent to: the event targets the current weapon and its new state is WeaponUse.
-		if (!(weaponStateChangeEvent.Target != weapon.gameObject || weaponStateChangeEvent.NewState != Weapon.WeaponStates.WeaponUse))
+		Weapon weapon = _player != null ? _player.CurrentWeapon : null;
+		// Equivalent to: there is a current weapon, the event targets it and its new state is WeaponUse.
+		if (!(weapon == null || weaponStateChangeEvent.Target != weapon.gameObject || weaponStateChangeEvent.NewState != Weapon.WeaponStates.WeaponUse))
 		{
 			// Burst mode adds the gaps between shots. For example, 0.5 + (3 - 1) × 0.1 = 0.7
 			// seconds.

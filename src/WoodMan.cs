@@ -19,7 +19,7 @@ public class WoodMan : MonoBehaviour {
 
     void Update() {
         direction = (target - transform.position).normalized;
-        transform.position += direction * speed * Time.deltaTime;
+        transform.position = Vector3.MoveTowards(transform.position, target, speed * Time.deltaTime);
 
         // The sprite faces left while moving in negative x.
         if(direction.x < 0) {

@@ -89,6 +89,10 @@ public class A1Tests : SceneTest
     [Fact]
     public void BucketRollsResetsAndStops()
     {
+        var early = Add<Bucket>();
+        early.transform.position = new Vector3(2, 0, 0);
+        early.Reset();
+        Assert.Equal(new Vector3(2, 0, 0), early.transform.position);
         var b = Add<Bucket>();
         var a = b.gameObject.AddComponent<Animator>();
         var d = b.collisionDamage = Off();

@@ -206,12 +206,12 @@ public class A2Tests : SceneTest
         Assert.Equal(1, n);
         Frame();
         Run(0.4f);
-        Assert.Equal(2, n);
+        Assert.Equal(1, n);
         Run(0.2f);
-        Assert.Equal(3, n);
+        Assert.Equal(2, n);
         Input.SetKey(KeyCode.JoystickButton2, false);
         Run(1f);
-        Assert.Equal(3, n);
+        Assert.Equal(2, n);
     }
 
     [Fact]
@@ -296,5 +296,9 @@ public class A2Tests : SceneTest
         var r = p.舞者.transform.rotation;
         Frame();
         Assert.Equal(r, p.舞者.transform.rotation);
+        p.舞技 = false;
+        p.Provoke();
+        Run(3.1f);
+        Assert.Equal(Quaternion.identity, p.舞者.transform.rotation);
     }
 }

@@ -107,6 +107,18 @@ public class A3Tests : SceneTest
         r.Reset();
         r.Scare();
         Assert.Equal(3, e1);
+        r.Pause();
+        Run(2.5f);
+        Assert.DoesNotContain(Debug.Logged, l => l.StartsWith("Exception"));
+        r.Stop();
+        r.Reset();
+        r.Scare();
+        r.Pause();
+        Run(2.2f);
+        r.Stop();
+        var at = r.transform.position;
+        Run(0.5f);
+        Assert.Equal(at, r.transform.position);
     }
 
     [Fact]
@@ -334,5 +346,10 @@ public class A3Tests : SceneTest
         Run(1);
         Assert.InRange(w.transform.position.x, 3.5f, 3.95f);
         Assert.True(w.body.flipX);
+        var fast = Add<WoodMan>();
+        fast.body = fast.gameObject.AddComponent<SpriteRenderer>();
+        (fast.point1, fast.point2, fast.speed) = (V(0, 0), V(3.7f, 0), 40);
+        Run(0.16f);
+        Assert.True(fast.transform.position.x < 2 && fast.body.flipX);
     }
 }

@@ -29,6 +29,8 @@ public class B2Tests : SceneTest
         Assert.Equal(new Vector3(1, 2, 0), plane.transform.position);
         Assert.Equal(2, plane.layer);
         Assert.DoesNotContain(renderer, cam.renderedRenderers);
+        var textures = (System.Collections.Generic.Dictionary<string, Texture>)Get(renderer.sharedMaterial, "m_Textures");
+        Assert.True(cam.targetTexture != null && textures["_MainTex"] == cam.targetTexture);
         var image = (GameObject)Get(b, "borderImage");
         Assert.Same(plane.transform, image.transform.parent);
         Assert.Equal(new Vector2(10, 10), image.GetComponent<RectTransform>().sizeDelta);

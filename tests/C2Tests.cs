@@ -40,6 +40,9 @@ public class C2Tests : SceneTest
     public void BoomerChasesInSightThenExplodes()
     {
         var b = Boomer();
+        int spawns = 0;
+        b.event1 = new[] { new UnityEngine.Events.UnityEvent() };
+        b.event1[0].AddListener(() => spawns++);
         Go("p", "Player").transform.position = new Vector3(3, 0, 0);
         var wall = C1Tests.Box("wall", 1.5f, 0, false, 9);
         Run(0.2f);
@@ -47,6 +50,7 @@ public class C2Tests : SceneTest
         wall.enabled = false;
         Run(0.2f);
         Assert.True(b.alert1.activeSelf && b.transform.position.x > 0.2f);
+        Assert.Equal(1, spawns);
         Run(1.2f);
         Assert.True(b.alert2.activeSelf);
         Run(2f);

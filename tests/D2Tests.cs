@@ -85,6 +85,7 @@ public class D2Tests : SceneTest
         c.gameObject.AddComponent<THandle>().CurrentWeapon = w;
         var bar = Add<MMProgressBar>("bar");
         var cool = bar.gameObject.AddComponent<TBar>();
+        MMEventManager.TriggerEvent(new MMStateChangeEvent<Weapon.WeaponStates>(w.gameObject, Weapon.WeaponStates.WeaponUse));
         MMCameraEvent.Trigger(MMCameraEventTypes.SetTargetCharacter, c);
         Frame();
         MMEventManager.TriggerEvent(new MMStateChangeEvent<Weapon.WeaponStates>(w.gameObject, Weapon.WeaponStates.WeaponUse));
@@ -102,6 +103,9 @@ public class D2Tests : SceneTest
         Run(0.3f);
         Assert.Equal(1f, bar.BarProgress);
         Assert.False(bar.GetComponent<WeaponCooldownProgressBar>().enabled);
+        Object.FindObjectOfType<CharacterHandleWeapon>().CurrentWeapon = null;
+        MMEventManager.TriggerEvent(new MMStateChangeEvent<Weapon.WeaponStates>(w.gameObject, Weapon.WeaponStates.WeaponUse));
+        Assert.False(bar.GetComponent<WeaponCooldownProgressBar>().enabled);
     }
 
     [Fact]
@@ -112,6 +116,8 @@ public class D2Tests : SceneTest
         var bar = Bar<SecondaryWeaponCooldownProgressBar, CharacterHandleSecondaryWeapon>(w);
         Run(0.42f);
         Assert.Equal(0.6f, bar.BarProgress, 3);
+        Object.FindObjectOfType<CharacterHandleSecondaryWeapon>().CurrentWeapon = null;
+        MMEventManager.TriggerEvent(new MMStateChangeEvent<Weapon.WeaponStates>(w.gameObject, Weapon.WeaponStates.WeaponUse));
     }
 
     [Fact]

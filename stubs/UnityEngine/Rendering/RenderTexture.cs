@@ -3,7 +3,8 @@ namespace UnityEngine
 {
     public sealed class RenderTexture : Texture
     {
-        private RenderTexture() : base(0, 0)
+        // depth: the bits of the depth buffer; nothing is drawn here, so it is not kept.
+        public RenderTexture(int width, int height, int depth) : base(width, height)
         {
         }
     }
