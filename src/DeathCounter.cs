@@ -22,6 +22,11 @@ public class DeathCounter : MonoBehaviour
         }
     }
 
+    void OnDestroy()
+    {
+        PlayerCharacterRespawn.OnDeath -= OnPlayerDeath;
+    }
+
     void OnPlayerDeath()
     {
         if (deathCountText == null)

@@ -19,10 +19,10 @@ public class ElasticBullet : MonoBehaviour
     }
 
     /// <summary>
-    /// Velocity is cached every frame because the physics step has already changed it by the time
-    /// OnCollisionEnter2D runs.
+    /// Velocity is cached before every physics step because the step has already changed it by the
+    /// time OnCollisionEnter2D runs.
     /// </summary>
-    private void Update()
+    private void FixedUpdate()
     {
         _lastVelocity = _rigidbody2D.velocity;
     }

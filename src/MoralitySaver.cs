@@ -92,7 +92,8 @@ public class MoralitySaver : Saver
         ApplyData(savedData);
         Debug.Log("MoralitySaver.LoadData has been executed.");
 
-        // Adds a handler on every call, so loading repeatedly stacks duplicate log handlers.
+        // Removing it first keeps a single handler however often this is called.
+        SceneManager.sceneLoaded -= OnSceneLoaded;
         SceneManager.sceneLoaded += OnSceneLoaded;
     }
 

@@ -18,9 +18,10 @@ public class MoralitySystem : MonoBehaviour
         Peaceandlove peaceandlove = FindObjectOfType<Peaceandlove>();
         currentTotalCount += peaceandlove.totalPeople;
         currentKillCount += peaceandlove.deathCount;
-        // Kill ratio over all scenes. With zero people in total it is 0/0 = NaN. Example: 3 kills
+        // Kill ratio over all scenes; with zero people in total it stays as it was. Example: 3 kills
         // of 12 people gives 0.25.
-        morality = (float) currentKillCount / (float)currentTotalCount;
+        if (currentTotalCount > 0)
+            morality = (float) currentKillCount / (float)currentTotalCount;
 
         // save to PlayerPrefs
         PlayerPrefs.SetInt("currentTotalCount", currentTotalCount);

@@ -10,6 +10,11 @@ public class RacerRoad : MonoBehaviour
         list.Add(this);
     }
 
+    public void OnDisable()
+    {
+        list.Remove(this);
+    }
+
     // Update is called once per frame
     void Update()
     {

@@ -102,7 +102,7 @@ public class TentController : MonoBehaviour
         IsInflated1 = false;
         IsInflated2 = true;
         time1 = 0f;
-        time2 = 0f;
+        time2 = 1f;
 
         Anim1.Play(Animation1);
         Anim2.Play(Animation4);

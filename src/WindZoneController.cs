@@ -16,7 +16,7 @@ public class WindZoneController : MonoBehaviour
         {
             if (other.CompareTag(tag))
             {
-                other.GetComponent<Rigidbody2D>().AddForce(windDirection * windForce);
+                other.attachedRigidbody.AddForce(windDirection * windForce);
                 // Stop at the first match so a collider with several listed tags is pushed once
                 // per step.
                 break;

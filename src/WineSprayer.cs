@@ -8,13 +8,13 @@ public class WineSprayer : MonoBehaviour {
     public float delay;
     public LayerMask wineLayer;
     public float cooldownTime;
-    private bool isTriggered;
+    private int winesInside;
     private float nextSprayTime;
 
     public void SprayWine() {
         // Spraying is blocked while a wine-layer collider is inside the trigger. The cooldown
         // counts from the request, not from the spawn.
-        if(!isTriggered && Time.time > nextSprayTime) {
+        if(winesInside == 0 && Time.time > nextSprayTime) {
             StartCoroutine(SpawnWine());
             nextSprayTime = Time.time + cooldownTime;
         }
@@ -31,13 +31,13 @@ public class WineSprayer : MonoBehaviour {
         // Checks whether the collider's layer is in the mask. For example, layer 8 is bit 1 << 8 =
         // 256.
         if(((1 << other.gameObject.layer) & wineLayer) != 0) {
-            isTriggered = true;
+            winesInside++;
         }
     }
 
     private void OnTriggerExit2D(Collider2D other) {
         if(((1 << other.gameObject.layer) & wineLayer) != 0) {
-            isTriggered = false;
+            winesInside--;
         }
     }
 }

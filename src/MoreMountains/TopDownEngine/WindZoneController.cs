@@ -24,9 +24,9 @@ namespace MoreMountains.TopDownEngine
                         break;
                     }
 
-                    Rigidbody2D rb = other.GetComponent<Rigidbody2D>();
-                    // The collider's object must carry a Rigidbody2D. windDirection is not
-                    // normalized: (2, 0) with windForce 3 pushes with 6.
+                    Rigidbody2D rb = other.attachedRigidbody;
+                    // The collider must belong to a Rigidbody2D, on its object or a parent.
+                    // windDirection is not normalized: (2, 0) with windForce 3 pushes with 6.
                     rb.AddForce(windDirection * windForce);
                     return;
                 }

@@ -18,6 +18,9 @@ namespace UnityEngine
             set { m_Offset = value; }
         }
 
+        // The body the collider belongs to: on its object or a parent.
+        public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
+
         // The collider's axis-aligned box in world space.
         internal abstract void GetBox(out Vector2 min, out Vector2 max);
     }
