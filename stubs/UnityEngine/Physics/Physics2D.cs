@@ -130,7 +130,7 @@ namespace UnityEngine
         // Unity sends messages only for pairs where a collider belongs to a Rigidbody2D (on its object or a parent).
         private static bool Body(Collider2D collider)
         {
-            return collider.GetComponentInParent<Rigidbody2D>() != null;
+            return collider.attachedRigidbody != null;
         }
 
         // Boxes that overlap; the normal (for a) points along the axis of least overlap, away from b.
