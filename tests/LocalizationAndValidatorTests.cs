@@ -3,7 +3,7 @@ using TMPro;
 using UnityEngine;
 using Xunit;
 
-public class D4Tests : SceneTest
+public class LocalizationAndValidatorTests : SceneTest
 {
     [Fact]
     public void DigitValidatorLetsOnlyDigitsThrough()

@@ -5,7 +5,7 @@ using UnityEngine.Tilemaps;
 using UnityEngine.UI;
 using Xunit;
 
-public class B1Tests : SceneTest
+public class UiTests : SceneTest
 {
     // A component on an inactive object, so fields can be set before it wakes.
     static T Asleep<T>() where T : Component

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-public class A1Tests : SceneTest
+public class CoreArrayToDisplayTests : SceneTest
 {
     static void Near(Vector3 e, Vector3 a, float d = 0.01f) => Assert.True(Vector3.Distance(e, a) <= d, $"{e} vs {a}");
 

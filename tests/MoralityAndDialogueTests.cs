@@ -4,7 +4,7 @@ using UnityEngine;
 using MoreMountains.TopDownEngine;
 using Xunit;
 
-public class D3Tests : SceneTest
+public class MoralityAndDialogueTests : SceneTest
 {
     Peaceandlove Tally(int total, int released, int dead)
     {

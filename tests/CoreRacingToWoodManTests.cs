@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using Xunit;
 
-public class A3Tests : SceneTest
+public class CoreRacingToWoodManTests : SceneTest
 {
     static Vector3 V(float x, float y) => new Vector3(x, y, 0);
 

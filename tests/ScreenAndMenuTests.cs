@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class B3Tests : SceneTest
+public class ScreenAndMenuTests : SceneTest
 {
     [Fact]
     public void GUIFPSDrawsRateAndTargetTopRight()

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Physics 2D queries (line of sight, overlaps, layers) and bodies moved by velocity.
-public class C2Tests : SceneTest
+public class SightAndBulletTests : SceneTest
 {
     static Rigidbody2D[] Clones(string name) => Object.FindObjectsOfType<Rigidbody2D>().Where(r => r.name == name + "(Clone)").ToArray();
 
@@ -13,8 +13,8 @@ public class C2Tests : SceneTest
         var b = Add<BallonTurn>();
         b.fanDirections = new[] { Vector2.up };
         b.windLayer = 1 << 8;
-        C1Tests.Box("fan", 1, 0, true, 8).size = new Vector2(0.5f, 0.5f);
-        C1Tests.Box("wall", 0.5f, 0);
+        TriggerAndCollisionTests.Box("fan", 1, 0, true, 8).size = new Vector2(0.5f, 0.5f);
+        TriggerAndCollisionTests.Box("wall", 0.5f, 0);
         Run(1.5f);
         Assert.InRange(b.transform.position.x, 0.7f, 0.8f);
         Assert.True(b.transform.position.y > 0.5f);
@@ -44,7 +44,7 @@ public class C2Tests : SceneTest
         b.event1 = new[] { new UnityEngine.Events.UnityEvent() };
         b.event1[0].AddListener(() => spawns++);
         Go("p", "Player").transform.position = new Vector3(3, 0, 0);
-        var wall = C1Tests.Box("wall", 1.5f, 0, false, 9);
+        var wall = TriggerAndCollisionTests.Box("wall", 1.5f, 0, false, 9);
         Run(0.2f);
         Assert.False(b.alert1.activeSelf);
         wall.enabled = false;
@@ -63,8 +63,8 @@ public class C2Tests : SceneTest
         var b = Boomer();
         var rb = b.gameObject.AddComponent<Rigidbody2D>();
         b.gameObject.AddComponent<BoxCollider2D>();
-        C1Tests.Box("calm", 0, 0, true).size = new Vector2(2, 2);
-        C1Tests.Box("wind", 0, 0, true, 8).size = new Vector2(3, 3);
+        TriggerAndCollisionTests.Box("calm", 0, 0, true).size = new Vector2(2, 2);
+        TriggerAndCollisionTests.Box("wind", 0, 0, true, 8).size = new Vector2(3, 3);
         rb.velocity = new Vector2(2, 0);
         Run(1.5f);
         Assert.Equal(Vector2.zero, rb.velocity);
@@ -81,7 +81,7 @@ public class C2Tests : SceneTest
         int n = 0;
         ai.onDetect.AddListener(() => n++);
         Go("p", "Player").transform.position = new Vector3(3, 0, 0);
-        var wall = C1Tests.Box("wall", 1.5f, 0);
+        var wall = TriggerAndCollisionTests.Box("wall", 1.5f, 0);
         Frame();
         wall.gameObject.layer = 9;
         Frame();
@@ -94,11 +94,11 @@ public class C2Tests : SceneTest
     [Fact]
     public void DynamicCharacterSortingGoesBeforeNearbyHigherSprite()
     {
-        var c = C1Tests.Box("c", 0, 0).gameObject;
+        var c = TriggerAndCollisionTests.Box("c", 0, 0).gameObject;
         var r = c.AddComponent<SpriteRenderer>();
         c.AddComponent<DynamicCharacterSorting>();
-        C1Tests.Box("o", 0.5f, 0.5f).gameObject.AddComponent<SpriteRenderer>().sortingOrder = 500;
-        C1Tests.Box("far", 5, 0).gameObject.AddComponent<SpriteRenderer>();
+        TriggerAndCollisionTests.Box("o", 0.5f, 0.5f).gameObject.AddComponent<SpriteRenderer>().sortingOrder = 500;
+        TriggerAndCollisionTests.Box("far", 5, 0).gameObject.AddComponent<SpriteRenderer>();
         Frame();
         Assert.Equal(501, r.sortingOrder);
     }
@@ -119,7 +119,7 @@ public class C2Tests : SceneTest
         m.event2.AddListener(() => log += 2);
         m.event3.AddListener(() => log += 3);
         Go("p", "Player").transform.position = new Vector3(2, 0, 0);
-        var wall = C1Tests.Box("wall", 1, 0, false, 9);
+        var wall = TriggerAndCollisionTests.Box("wall", 1, 0, false, 9);
         go.SetActive(true);
         Run(1f);
         wall.enabled = false;

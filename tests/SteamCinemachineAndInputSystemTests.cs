@@ -5,7 +5,7 @@ using UnityEngine.InputSystem;
 using MoreMountains.TopDownEngine;
 using Xunit;
 
-public class D1Tests : SceneTest
+public class SteamCinemachineAndInputSystemTests : SceneTest
 {
     [Fact]
     public void AchievementManagerSetsAndStoresOnlyWithSteam()

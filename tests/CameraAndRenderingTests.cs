@@ -4,7 +4,7 @@ using UnityEngine.Tilemaps;
 using UnityEngine.UI;
 using Xunit;
 
-public class B2Tests : SceneTest
+public class CameraAndRenderingTests : SceneTest
 {
     static Camera MainCamera(Vector3 position)
     {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class A2Tests : SceneTest
+public class CoreDontPressToProvokableTests : SceneTest
 {
     static bool St(Animator a, string s) => a.GetCurrentAnimatorStateInfo(0).IsName(s);
 

@@ -6,7 +6,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Xunit;
 
-public class D2Tests : SceneTest
+public class TopDownEngineTests : SceneTest
 {
     [Fact]
     public void MagneticProjectileFliesThenHomesOnTarget()

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // Physics 2D messages: triggers, collisions, bodies.
-public class C1Tests : SceneTest
+public class TriggerAndCollisionTests : SceneTest
 {
     internal static BoxCollider2D Box(string name, float x, float y, bool trigger = false, int layer = 0)
     {
