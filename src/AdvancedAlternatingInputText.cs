@@ -12,21 +12,19 @@ public class AdvancedAlternatingInputText : MonoBehaviour
     // 可以编辑的文本列表
     public System.Collections.Generic.List<string> defaultTexts = new System.Collections.Generic.List<string> { "默认内容1", "默认内容2" };
     private int currentTextIndex = 0; // 当前使用的文本的索引
-    private bool hasBeenDisabled = false; // 标记脚本挂载是否被禁用过
+    private bool hasBeenEnabled = false; // 标记脚本是否已经启用过
 
     // 当脚本启用（挂载成功）时调用
     void OnEnable()
     {
-        if (!hasBeenDisabled)
+        if (!hasBeenEnabled)
         {
             // 第一次启用时，使用第一个文本而不改变索引
             if (defaultTexts.Count > 0)
             {
                 myInputField.text = defaultTexts[0];
             }
-            // Despite the name, this flag marks that the first enable has been handled, not that
-            // the component was disabled.
-            hasBeenDisabled = true; // 标记脚本已经被处理过
+            hasBeenEnabled = true; // 标记脚本已经被处理过
         }
         else
         {

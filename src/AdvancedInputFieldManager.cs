@@ -13,7 +13,7 @@ public class AdvancedInputFieldManager : MonoBehaviour
     public string defaultText2 = "默认内容2"; // 第二个默认内容
 
     private bool useFirstText = true;
-    private bool hasBeenDisabled = false;
+    private bool hasBeenEnabled = false;
     private string previousValidText = ""; // 上一个有效的文本
 
     void Awake()
@@ -30,11 +30,11 @@ public class AdvancedInputFieldManager : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        if (!hasBeenDisabled)
+        if (!hasBeenEnabled)
         {
             myInputField.text = defaultText1;
             previousValidText = defaultText1;
-            hasBeenDisabled = true;
+            hasBeenEnabled = true;
         }
         else
         {

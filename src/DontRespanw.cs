@@ -18,9 +18,9 @@ public class DontRespanw : MonoBehaviour
     {
         bool allInactive = true;
 
-        foreach (GameObject gameObject in objectsToCheck)
+        foreach (GameObject obj in objectsToCheck)
         {
-            if (gameObject.activeSelf)
+            if (obj.activeSelf)
             {
                 allInactive = false;
                 break;

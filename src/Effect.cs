@@ -7,7 +7,7 @@ public class Effect : MonoBehaviour
     /// <summary>
     /// Fires the Animator trigger with the given name, for example from a UI button event.
     /// </summary>
-    public void buttons(string nams){
-        ani.SetTrigger(nams);
+    public void buttons(string triggerName){
+        ani.SetTrigger(triggerName);
     }
 }

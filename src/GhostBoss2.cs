@@ -226,9 +226,9 @@ public class GhostBoss2 : MonoBehaviour
         isWaiting = false;
     }
 
-    void InstantiateAndShoot(GameObject bulletPrefab, Vector3 position, float angle, bool withVelocity)
+    void InstantiateAndShoot(GameObject prefab, Vector3 position, float angle, bool withVelocity)
     {
-        GameObject bullet = Instantiate(bulletPrefab, position, Quaternion.Euler(0, 0, angle));
+        GameObject bullet = Instantiate(prefab, position, Quaternion.Euler(0, 0, angle));
         if (withVelocity)
         {
             Rigidbody2D rb = bullet.GetComponent<Rigidbody2D>();

@@ -11,7 +11,7 @@ public class MoralityChoice2 : MonoBehaviour
         Debug.Log("=== MoralityChoice2 开始判断 ===");
         
         float moralityValue = 0f;
-        bool foundValidData = false;
+        bool usedMoralitySystem = false;
 
         // 尝试从Peaceandlove获取数据
         Peaceandlove peaceandlove = FindObjectOfType<Peaceandlove>();
@@ -35,7 +35,7 @@ public class MoralityChoice2 : MonoBehaviour
             {
                 // 使用 1 - morality 的逻辑，因为MoralitySystem的morality是击杀率
                 moralityValue = 1f - moralitySystem.morality;
-                foundValidData = true;
+                usedMoralitySystem = true;
                 Debug.Log($"使用MoralitySystem数据:");
                 Debug.Log($"- 总计数: {moralitySystem.currentTotalCount}");
                 Debug.Log($"- 击杀计数: {moralitySystem.currentKillCount}");
@@ -56,7 +56,7 @@ public class MoralityChoice2 : MonoBehaviour
             if (event1 != null)
             {
                 event1.Invoke();
-                Debug.Log($"触发 event1 (使用{(foundValidData ? "MoralitySystem" : "Peaceandlove")}数据)");
+                Debug.Log($"触发 event1 (使用{(usedMoralitySystem ? "MoralitySystem" : "Peaceandlove")}数据)");
             }
             else
             {
@@ -68,7 +68,7 @@ public class MoralityChoice2 : MonoBehaviour
             if (event2 != null)
             {
                 event2.Invoke();
-                Debug.Log($"触发 event2 (使用{(foundValidData ? "MoralitySystem" : "Peaceandlove")}数据)");
+                Debug.Log($"触发 event2 (使用{(usedMoralitySystem ? "MoralitySystem" : "Peaceandlove")}数据)");
             }
             else
             {

@@ -20,11 +20,11 @@ public class Telescope : MonoBehaviour {
     }
 
     public void Observe() {
-        foreach(GameObject Object in Lenses) {
-            if(Object.activeSelf) {
-                Object.SetActive(false);
+        foreach(GameObject lens in Lenses) {
+            if(lens.activeSelf) {
+                lens.SetActive(false);
             } else {
-                Object.SetActive(true);
+                lens.SetActive(true);
             }
         }
 

@@ -27,9 +27,9 @@ public class TriggerEventOnTouch : MonoBehaviour
 
         if (damageOnTouch != null)
         {
-            foreach (var Event in Events)
+            foreach (var touchEvent in Events)
             {
-                Event.Invoke();
+                touchEvent.Invoke();
             }
         }
     }

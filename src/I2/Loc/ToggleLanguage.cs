@@ -4,9 +4,9 @@ namespace I2.Loc
 {
     public class ToggleLanguage : MonoBehaviour
     {
-        void Start() { Invoke("test", 3); }
+        void Start() { Invoke("SwitchToNextLanguage", 3); }
 
-        void test()
+        void SwitchToNextLanguage()
         {
             var AllLanguages = LocalizationManager.GetAllLanguages();
             int CurrentIdx = AllLanguages.IndexOf(LocalizationManager.CurrentLanguage);
@@ -17,7 +17,7 @@ namespace I2.Loc
             else CurrentIdx = (CurrentIdx + 1) % AllLanguages.Count;
             LocalizationManager.CurrentLanguage = AllLanguages[CurrentIdx];
 
-            Invoke("test", 3);
+            Invoke("SwitchToNextLanguage", 3);
         }
     }
 }
