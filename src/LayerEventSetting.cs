@@ -9,10 +9,9 @@ public class LayerEventSetting
     // 获取实际图层ID
     public int GetLayerID()
     {
-        int actualLayerID = layerID;
         // Any negative ID collapses to -1.
-        if (actualLayerID < 0)
+        if (layerID < 0)
             return -1;
-        return actualLayerID;
+        return layerID;
     }
 }

@@ -24,7 +24,6 @@ public class MoralitySaver : Saver
     public override string RecordData()
     {
         MoralitySystem moralitySystem = FindObjectOfType<MoralitySystem>();
-        GameObject player = GameObject.FindWithTag("Player");
 
         Data dataToSave = new Data();
         

@@ -21,7 +21,7 @@ public class MoralitySystem : MonoBehaviour
         // Kill ratio over all scenes; with zero people in total it stays as it was. Example: 3 kills
         // of 12 people gives 0.25.
         if (currentTotalCount > 0)
-            morality = (float) currentKillCount / (float)currentTotalCount;
+            morality = (float) currentKillCount / currentTotalCount;
 
         // save to PlayerPrefs
         PlayerPrefs.SetInt("currentTotalCount", currentTotalCount);

@@ -51,7 +51,7 @@ public class SecondaryWeaponCooldownProgressBar : MonoBehaviour, MMEventListener
 
         _player = cameraEvent.TargetCharacter.FindAbility<CharacterHandleSecondaryWeapon>();
         // The bar updates only while a secondary weapon is equipped.
-        this.enabled = (_player.CurrentWeapon != null) ? true : false;
+        this.enabled = _player.CurrentWeapon != null;
     }
 
     void Update()

@@ -32,8 +32,7 @@ public class TextMeshProShake : MonoBehaviour
             // is left unchanged.
             var xOffset = Random.Range(-1f, 1f) * shakeIntensity;
             var yOffset = Random.Range(-1f, 1f) * shakeIntensity;
-            var zOffset = 0;
-            textMeshPro.transform.localPosition = _originalPosition + new Vector3(xOffset, yOffset, zOffset);
+            textMeshPro.transform.localPosition = _originalPosition + new Vector3(xOffset, yOffset, 0);
 
             elapsedTime += Time.deltaTime;
 

@@ -45,7 +45,7 @@ public class WeaponCooldownProgressBar : MonoBehaviour, MMEventListener<MMStateC
 		if (cameraEvent.EventType != MMCameraEventTypes.SetTargetCharacter) return;
 		_player = cameraEvent.TargetCharacter.FindAbility<CharacterHandleWeapon>();
 		// Runs only when the new character holds a current weapon.
-		enabled = _player.CurrentWeapon != false;
+		enabled = _player.CurrentWeapon != null;
 	}
 
 	private void Update()
