@@ -10,12 +10,10 @@ public class HatsGenerator : MonoBehaviour
     /// </summary>
     public void GenerateHat()
     {
+        if (canGenerate)
         {
-            if (canGenerate)
-            {
-                Instantiate(hatPrefab, transform.position, Quaternion.identity);
-                canGenerate = false;
-            }
+            Instantiate(hatPrefab, transform.position, Quaternion.identity);
+            canGenerate = false;
         }
     }
 }

@@ -29,10 +29,8 @@ public class RacerOtherController : MonoBehaviour
             return;
         }
 
-        {
-            //向前移动
-            transform.Translate(0, Time.deltaTime * speed, 0);
-        }
+        //向前移动
+        transform.Translate(0, Time.deltaTime * speed, 0);
 
         //AudioSource
         audioSource.pitch = 0.5f + speed / 70;
